@@ -11,6 +11,35 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 	
 	public class Moteur
 	{
+		/// <summary>Fichier HOSP-PMSI généré dans le workspace</summary>
+		public const string DossierHospPmsiUserInInDAME = ".hosppmsigen";
+
+		/// <summary>Codes de contrôle calculés (facultatifs)</summary>
+		public const string CodeControleBdRFCalcule = "CodeControleBdRF.txt";
+		public const string CodeControleAnoIdRFCalcule = "CodeControleAnoIdRF.txt";
+
+		/// <summary>Fichiers de travail du workspace et suffixes de leurs copies</summary>
+		public const string FichierReRaff = "RPS_ANONYME.txt";
+		public const string ChaineExtensionFichierReRaffIn = ".rpsa.in";
+		public const string FichierReCor = "RPS_CORRESPONDANCE.txt";
+		public const string ChaineExtensionFichierReCorIn = ".rpscor.in";
+		public const string CritCorrPmsi = "RPS_CORRECTS.txt";
+		public const string ChaineExtensiowsCritIn = ".crit.in";
+		public const string CritRejetPmsi = "RPS_REJETS.txt";
+		public const string ChaineExtensiowsCritRejIn = ".critrej.in";
+		public const string FichierAnoId = "RPA_ANONYME.txt";
+		public const string ChaineExtensiowsAnoIdIn = ".rpaa.in";
+		public const string FichierAnoIdCor = "RPA_CORRESPONDANCE.txt";
+		public const string ChaineExtensiowsAnoIdCorIn = ".rpacor.in";
+
+		/// <summary>Suffixes exclus de la signature datim</summary>
+		public const string ChaineExtensionRs_Aso = ".rsaso";
+		public const string ChaineExtensionTrs = ".trs";
+		public const string ChaineExtensionIndiv = ".indiv";
+
+		public const string ChaineCarCoupure = "\\";
+		public const string maskFichierSass = "*.*";
+
 		public static string ChaineSignatureVersion
 		{
 			get { return Moteur.signatureVersion; }
@@ -220,6 +249,18 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 				if (!Directory.Exists(Folders.Ref))
 				{
 					Directory.CreateDirectory(Folders.Ref);
+				}
+				if (!Directory.Exists(Folders.DatabaseFolder))
+				{
+					Directory.CreateDirectory(Folders.DatabaseFolder);
+				}
+				if (!Directory.Exists(Folders.Travail + "inbox\\"))
+				{
+					Directory.CreateDirectory(Folders.Travail + "inbox\\");
+				}
+				if (!Directory.Exists(Folders.Travail + "session\\in\\"))
+				{
+					Directory.CreateDirectory(Folders.Travail + "session\\in\\");
 				}
 				foreach (string text in Directory.GetFiles(Folders.Demarrage + "Reference\\"))
 				{

@@ -11,7 +11,7 @@ namespace Quatevia.Pivoine.DAL
 {
     public class GestionBase
     {
-        private static string _repbdd = Rep.Bd + ConfigurationSettings.AppSettings["NOM_BD"];
+        private static string _repbdd = Folders.DatabaseFolder + ConfigurationSettings.AppSettings["NOM_BD"];
         private static string _strconnexionNew = "Data Source=" + _repbdd + ";Version=3;New=True;Compress=True;";
         private static string _strconnexion = "Data Source=" + _repbdd + ";Version=3;New=False;Compress=True;";
 

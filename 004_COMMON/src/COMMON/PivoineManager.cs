@@ -80,6 +80,7 @@ namespace Quatevia.PIVOINE.COMMON
 						strFileName=ConfigurationSettings.AppSettings["ENREGISTREMENT_ERREUR_FORMAT_RPA"]; 
 
 					Appender.File=pathTrav+strFileName;
+					Appender.ActivateOptions();
 				}
 			}
 			catch(Exception e)
@@ -218,6 +219,7 @@ namespace Quatevia.PIVOINE.COMMON
 						strFileName=ConfigurationSettings.AppSettings["CONTROL_SEQUENCE_CTLA"];
 
 					Appender.File=pathTrav+strFileName;
+					Appender.ActivateOptions();
 				}
 			}
 			catch(Exception e)

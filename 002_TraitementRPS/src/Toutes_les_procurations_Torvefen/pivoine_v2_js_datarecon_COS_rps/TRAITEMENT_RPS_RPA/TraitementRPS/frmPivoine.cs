@@ -51,7 +51,7 @@ namespace Quatevia.PIVOINE
 
                     Quatevia.ePOP3.Basket basket = new Quatevia.ePOP3.Basket("");
                     
-                    basket.AddFile(Rep.Export + Moteur.ChaineRacineNomTraitement + Utils.getExtensionExportEPOP());
+                    basket.AddFile(Folders.Export + Moteur.ChaineRacineNomTraitement + Utils.getExtensionExportEPOP());
 
                     Basket.CalculateEpopSigning();
 
@@ -108,35 +108,35 @@ namespace Quatevia.PIVOINE
             {
                 FileInfo _file = new FileInfo (Application.ExecutablePath);
 
-                Rep.Demarrage = _file.DirectoryName;
+                Folders.Demarrage = _file.DirectoryName + "\\";
                                 
-                Moteur.ChaineSignatureVersion = Versionnalisation.SignatureApplication.CalcCtlVersion ();
+                Moteur.ChaineSignatureVersion = Quatevia.Pmsi.Pivoine.Metier.Versionnalisation.SignatureApplication.CalcCtlVersion ();
 
                 //TESTER SI LE REPERTOIRE DE TRAVAIL A ETE ENREGISTRE DANS LES PARAMETRES
                 if (string.IsNullOrEmpty(Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail ))
                 {
-                    Rep.Travail = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
+                    Folders.Travail = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
                                             ConfigurationSettings.AppSettings["CheminRacineRepTravail"];
                 }
                 else
                 {
-                    Rep.Travail = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail;
+                    Folders.Travail = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireTravail;
                 }
 
 
                  //TESTER SI LE REPERTOIRE DE SAUVEGARDE A ETE ENREGISTRE DANS LES PARAMETRES
                 if (string.IsNullOrEmpty(Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde))
                 {
-                    Rep.Sauvegarde = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 
+                    Folders.Sauvegarde = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + 
                                 ConfigurationManager.AppSettings["CheminRacineRepSauvNormal"] + 
                                 ConfigurationManager.AppSettings["CheminRacineRepSauvSpecifique"];
                 }
                 else
                 {
-                    Rep.Sauvegarde = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
+                    Folders.Sauvegarde = Quatevia.Commun.ParametrageRepertoire.Properties.Settings.Default.RepertoireSauvegarde;
                 }
                 
-                Utils.RepTrav = Rep.Travail;
+                Utils.RepTrav = Folders.Travail;
 
                 chargerComboTrim();
                 chargerComboAnnee();
@@ -399,7 +399,7 @@ namespace Quatevia.PIVOINE
 
                     TraitementRPA _traitementRPA = new TraitementRPA();
 
-                    _traitementRPA.RepTrav = Rep.Travail;
+                    _traitementRPA.RepTrav = Folders.Travail;
                     _traitementRPA.FichierRPA = txtSelFRPA.Text;
                     _traitementRPA.Annee = Convert.ToInt32(cboAnnee.SelectedItem);
                     _traitementRPA.IndexComboTrimestre = cboTrimestre.SelectedIndex;
@@ -548,7 +548,7 @@ namespace Quatevia.PIVOINE
                 frmReportView Fenetre = new frmReportView();
 
                 Fenetre.ModuleRapport = frmReportView.Module.Ctls ;
-                Fenetre.RepertoireTravail = Rep.Travail;
+                Fenetre.RepertoireTravail = Folders.Travail;
                 Fenetre.TitreReport = Message.RAPPORT_CTLS;
                 Fenetre.DataSetXml  = _ctls ;
                 Fenetre.NomDataTable = "ficrpss";
@@ -588,7 +588,7 @@ namespace Quatevia.PIVOINE
                 frmReportView Fenetre = new frmReportView();
 
                 Fenetre.ModuleRapport = frmReportView.Module.Ctla;
-                Fenetre.RepertoireTravail = Rep.Travail;
+                Fenetre.RepertoireTravail = Folders.Travail;
                 Fenetre.TitreReport = Message.RAPPORT_CTLA;
                 Fenetre.DataSetXml = _ctla;
                 Fenetre.NomDataTable  = "ficrpac";
@@ -609,7 +609,7 @@ namespace Quatevia.PIVOINE
         private void mnuFichierParametres_Click(object sender, System.EventArgs e)
         {
             frmOptions Fenetre = new frmOptions();
-            Fenetre.RepAncien = Rep.Travail;
+            Fenetre.RepAncien = Folders.Travail;
             Fenetre.Show();
         }
 
@@ -648,9 +648,9 @@ namespace Quatevia.PIVOINE
         {
             try
             {
-                if (File.Exists ( Quatevia.Pmsi.Pivoine.Metier.Rep.Demarrage + @"\EXPLORE.VBS"))
+                if (File.Exists ( Quatevia.Pmsi.Pivoine.Metier.Folders.Demarrage + @"\EXPLORE.VBS"))
                 {
-                    System.Diagnostics.Process.Start(Quatevia.Pmsi.Pivoine.Metier.Rep.Demarrage + @"\EXPLORE.vbs");
+                    System.Diagnostics.Process.Start(Quatevia.Pmsi.Pivoine.Metier.Folders.Demarrage + @"\EXPLORE.vbs");
                 }
                 else
                     MessageBox.Show(Message.FICHIER_EXPLORE_INTROUVABLE, Message.NON_TROUVE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -675,7 +675,7 @@ namespace Quatevia.PIVOINE
                 frmReportView Fenetre = new frmReportView ();
 
                 Fenetre.ModuleRapport = frmReportView.Module.Ano;
-                Fenetre.RepertoireTravail = Rep.Travail;
+                Fenetre.RepertoireTravail = Folders.Travail;
                 Fenetre.TitreReport = Message.CONTROL_FICHIER_ANO;
                 Fenetre.DataSetXml = _ano ;
                 Fenetre.NomDataTable = "anologm" ;
@@ -702,8 +702,8 @@ namespace Quatevia.PIVOINE
         /// <param name="_nomRapport"></param>
         private void Afficher_Rapport(string _nomRapport)
         {
-            if (File.Exists(Rep.Log + _nomRapport))
-                System.Diagnostics.Process.Start(Rep.Log + _nomRapport);
+            if (File.Exists(Folders.Log + _nomRapport))
+                System.Diagnostics.Process.Start(Folders.Log + _nomRapport);
             else
             {
                 MessageBox.Show(Message.RAPPORT_NON_GENERER, Message.INFO, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -952,6 +952,8 @@ namespace Quatevia.PIVOINE
             this.btnImprimerAno = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuOptions = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFichierParametres = new System.Windows.Forms.ToolStripMenuItem();
+            this.exporterParametrage = new System.Windows.Forms.ToolStripMenuItem();
+            this.importerParametrage = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuAide = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCredSignature = new System.Windows.Forms.ToolStripMenuItem();
             this.viewDossier = new System.Windows.Forms.ToolStripMenuItem();
@@ -1380,7 +1382,9 @@ namespace Quatevia.PIVOINE
             // mnuOptions
             // 
             this.mnuOptions.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuFichierParametres});
+            this.mnuFichierParametres,
+            this.exporterParametrage,
+            this.importerParametrage});
             this.mnuOptions.Name = "mnuOptions";
             this.mnuOptions.Size = new System.Drawing.Size(81, 20);
             this.mnuOptions.Text = "&Paramètres";
@@ -1391,6 +1395,20 @@ namespace Quatevia.PIVOINE
             this.mnuFichierParametres.Size = new System.Drawing.Size(147, 22);
             this.mnuFichierParametres.Text = "Fichier de &Paramètres";
             this.mnuFichierParametres.Click += new System.EventHandler(this.mnuFichierParametres_Click);
+            // 
+            // exporterParametrage
+            // 
+            this.exporterParametrage.Name = "exporterParametrage";
+            this.exporterParametrage.Size = new System.Drawing.Size(147, 22);
+            this.exporterParametrage.Text = "&Exporter le paramétrage";
+            this.exporterParametrage.Click += new System.EventHandler(this.exporterParametrage_Click);
+            // 
+            // importerParametrage
+            // 
+            this.importerParametrage.Name = "importerParametrage";
+            this.importerParametrage.Size = new System.Drawing.Size(147, 22);
+            this.importerParametrage.Text = "&Importer le paramétrage";
+            this.importerParametrage.Click += new System.EventHandler(this.importerParametrage_Click);
             // 
             // mnuAide
             // 
@@ -1534,6 +1552,8 @@ namespace Quatevia.PIVOINE
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.ToolStripMenuItem mnuOptions;
         private System.Windows.Forms.ToolStripMenuItem mnuFichierParametres;
+        private System.Windows.Forms.ToolStripMenuItem exporterParametrage;
+        private System.Windows.Forms.ToolStripMenuItem importerParametrage;
         private System.Windows.Forms.TextBox txtNoFiness;
         private System.Windows.Forms.ToolStripMenuItem btnImprimerAno;
         private System.Windows.Forms.ToolTip toolTipAide;

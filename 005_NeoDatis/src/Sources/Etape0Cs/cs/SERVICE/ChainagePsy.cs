@@ -158,7 +158,7 @@ namespace Quatevia.PIVOINE.SERVICE
                         nbLigneOK++;
                         if (ligneAnoHosp.Length == 135)
                         {
-                            ligneAnoHosp += "  ";
+                            ligneAnoHosp += "   ";
                         }
                         ligneAnoHosp = ligneAnoHosp.Remove(0, 16);
                         stWritTravail.WriteLine(ligneAnoHosp);

@@ -20,7 +20,7 @@ namespace Quatevia.PIVOINE.SERVICE
         /// <param name="noTrimestre"></param>
         /// <param name="selectindexcbx"></param>
 		[ MethodImpl( MethodImplOptions.NoInlining )]
-		public static void CalcNoTrimestre( out int  noTrimestre, int selectindexcbx   )
+		public static void CalcNoTrimestre( ref int  noTrimestre, int selectindexcbx   )
 		{
 			try
 			{
@@ -65,7 +65,7 @@ namespace Quatevia.PIVOINE.SERVICE
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void SaveParams(int noTrimestre, int Annee)
 		{        
-            IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + ConfigurationSettings.AppSettings[General.P_ADELINE]);
+            IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + General.P_ADELINE);
             ini.IniWriteValue(ParametreIni.TRAITEMENT, ParametreIni.TRIMESTRE, noTrimestre.ToString());
             ini.IniWriteValue(ParametreIni.TRAITEMENT, ParametreIni.ANNEE, Annee.ToString());
             ini.IniWriteValue(ParametreIni.TRAITEMENT, ParametreIni.STATUT, ParametreIni.STATUT_DGF);
@@ -127,6 +127,15 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             return s;
 		}
+
+        /// <summary>
+        /// Extension du fichier de transmission ePOP
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string getExtensionExportEPOP()
+        {
+            return ".tra";
+        }
 
         #region Constructeur specifique STANDALONE
         /// <summary>
