@@ -37,9 +37,6 @@ namespace Quatevia.PIVOINE.Tests
         public void Demarrer()
         {
             Assert.True(Moteur.NettoyageRepAvantTraitement());
-            // Contournement : NettoyageRepAvantTraitement vide le dossier Log après que ReConfigure y a ouvert
-            // les rapports ; supprimés ouverts, ils disparaissent. À retirer quand Moteur sera corrigé.
-            PivoineManager.ReConfigure();
             Moteur.Initialiser(Finess, "2024", "6");
             Moteur.ChaineNoFinessGeo = FinessGeo;
         }

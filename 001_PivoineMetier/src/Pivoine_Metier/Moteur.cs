@@ -290,7 +290,6 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 				File.Delete(Folders.DatabaseFolder + "data.mdb");
 				PivoineManager.RepTrav = Folders.Travail;
 				PivoineManager.ReConfigure();
-				Util.SupprimeFichiers(Folders.Log);
 				result = true;
 			}
 			catch (Exception ex)

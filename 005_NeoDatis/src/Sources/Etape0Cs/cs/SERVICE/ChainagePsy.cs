@@ -504,7 +504,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         AnoDataSet.ERREURRow newErreur1Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur1Row.NumSejour = chEJSejour;
-                        newErreur1Row.NumSequentiel = ligne[3].ToString();
+                        newErreur1Row.NumSequentiel = ligne[4].ToString();
                         switch (numseq)
                         {
                             case "1":
@@ -539,7 +539,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         AnoDataSet.ERREURRow newErreur2Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur2Row.NumSejour = chEJSejour;
-                        newErreur2Row.NumSequentiel = ligne[3].ToString();
+                        newErreur2Row.NumSequentiel = ligne[4].ToString();
                         switch (numseq)
                         {
                             case "1":
@@ -569,7 +569,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         AnoDataSet.ERREURRow newErreur3Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur3Row.NumSejour = chEJSejour;
-                        newErreur3Row.NumSequentiel = ligne[3].ToString();
+                        newErreur3Row.NumSequentiel = ligne[4].ToString();
                         switch (numseq)
                         {
                             case "1":
@@ -599,7 +599,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         AnoDataSet.ERREURRow newErreur4Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur4Row.NumSejour = chEJSejour;
-                        newErreur4Row.NumSequentiel = ligne[3].ToString();
+                        newErreur4Row.NumSequentiel = ligne[4].ToString();
                         switch (numseq)
                         {
                             case "1":
@@ -624,7 +624,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         AnoDataSet.ERREURRow newErreur5Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur5Row.NumSejour = chEJSejour;
-                        newErreur5Row.NumSequentiel = ligne[3].ToString();
+                        newErreur5Row.NumSequentiel = ligne[4].ToString();
                         switch (numseq)
                         {
                             case "1":
@@ -659,7 +659,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     {
                         AnoDataSet.ERREURRow newErreur6Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur6Row.NumSejour = chEJSejour;
-                        newErreur6Row.NumSequentiel = ligne[3].ToString();
+                        newErreur6Row.NumSequentiel = ligne[4].ToString();
                         switch (numseq)
                         {
                             case "1":
