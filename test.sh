@@ -12,12 +12,6 @@ if [ -n "$manquants" ]; then
     $SUDO apt-get update
     DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y $manquants
 fi
-# Encoding.Default de Mono suit la locale : fr_FR.UTF-8 doit exister pour garder les accents
-if ! locale -a 2>/dev/null | grep -qi '^fr_FR.utf8$'; then
-    SUDO=""; [ "$(id -u)" = 0 ] || SUDO=sudo
-    dpkg -s locales >/dev/null 2>&1 || { $SUDO apt-get update; DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y locales; }
-    $SUDO localedef -i fr_FR -f UTF-8 fr_FR.UTF-8
-fi
 dotnet build Pivoine.slnx
 T=$(mktemp -d)
 XDG_CONFIG_HOME=$T/config XDG_DATA_HOME=$T/data LANG=fr_FR.UTF-8 MONO_IOMAP=all DOTNET_CLI_UI_LANGUAGE=en \
