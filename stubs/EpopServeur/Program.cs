@@ -25,8 +25,8 @@ namespace EpopServeur
 
             Serveur serveur = new Serveur(args[0], prefixe);
             serveur.Demarrer();
-            Console.WriteLine("EpopServeur (remplaçant de la plate-forme ePOP) : écoute sur " + serveur.Prefixe
-                + ", fichiers rangés dans " + serveur.Dossier);
+            Console.WriteLine("EpopServeur (remplaçant de la plate-forme ePOP) : écoute sur " + prefixe
+                + ", fichiers rangés dans " + args[0]);
 
             Thread.Sleep(Timeout.Infinite);
             return 0;

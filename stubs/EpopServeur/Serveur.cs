@@ -22,32 +22,8 @@ namespace EpopServeur
 
         public Serveur(string dossier, string prefixe)
         {
-            if (string.IsNullOrEmpty(dossier))
-            {
-                throw new ArgumentException("Dossier de réception non renseigné.", "dossier");
-            }
-            if (string.IsNullOrEmpty(prefixe))
-            {
-                throw new ArgumentException("Préfixe d'écoute non renseigné.", "prefixe");
-            }
             _dossier = dossier;
             _prefixe = prefixe.EndsWith("/") ? prefixe : prefixe + "/";
-        }
-
-        /// <summary>
-        /// Dossier où sont rangés les fichiers reçus
-        /// </summary>
-        public string Dossier
-        {
-            get { return _dossier; }
-        }
-
-        /// <summary>
-        /// Préfixe d'écoute (par exemple http://127.0.0.1:8642/)
-        /// </summary>
-        public string Prefixe
-        {
-            get { return _prefixe; }
         }
 
         /// <summary>

@@ -113,19 +113,6 @@ namespace Quatevia.Commun.ParametrageRepertoire
             string sauvegarde = Normaliser(txtSauvegarde.Text);
             string url = txtUrl.Text.Trim();
 
-            if (_afficheParamEPop && url.Length > 0)
-            {
-                Uri adresse;
-                if (!Uri.TryCreate(url, UriKind.Absolute, out adresse)
-                    || (adresse.Scheme != Uri.UriSchemeHttp && adresse.Scheme != Uri.UriSchemeHttps))
-                {
-                    MessageBox.Show("L'adresse du serveur ePOP doit être une adresse http ou https complète (par exemple http://serveur:port/).",
-                        "Paramètres", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    txtUrl.Focus();
-                    return;
-                }
-            }
-
             try
             {
                 Settings.Default.RepertoireTravail = travail;

@@ -18,30 +18,6 @@ namespace Quatevia.ePOP3.Interface.Client
         /// </summary>
         public static void TransmitBasket(Basket basket, EPOPClientConfiguration configuration)
         {
-            if (basket == null)
-            {
-                throw new ArgumentNullException("basket");
-            }
-            if (configuration == null || string.IsNullOrEmpty(configuration.Url))
-            {
-                throw new Exception("L'adresse du serveur ePOP n'est pas renseignée (Paramètres).");
-            }
-
-            Uri adresse;
-            if (!Uri.TryCreate(configuration.Url, UriKind.Absolute, out adresse)
-                || (adresse.Scheme != Uri.UriSchemeHttp && adresse.Scheme != Uri.UriSchemeHttps))
-            {
-                throw new Exception("L'adresse du serveur ePOP est invalide : " + configuration.Url);
-            }
-
-            foreach (string fichier in basket.Fichiers)
-            {
-                if (!File.Exists(fichier))
-                {
-                    throw new FileNotFoundException("Fichier à transmettre introuvable : " + fichier, fichier);
-                }
-            }
-
             foreach (string fichier in basket.Fichiers)
             {
                 EnvoyerFichier(fichier, configuration);
@@ -55,9 +31,8 @@ namespace Quatevia.ePOP3.Interface.Client
         {
             string nom = Path.GetFileName(fichier);
             string url = configuration.Url
-                + (configuration.Url.Contains("?") ? "&" : "?")
-                + "fichier=" + Uri.EscapeDataString(nom)
-                + "&identifiant=" + Uri.EscapeDataString(configuration.Identifiant ?? string.Empty);
+                + "?fichier=" + Uri.EscapeDataString(nom)
+                + "&identifiant=" + Uri.EscapeDataString(configuration.Identifiant);
 
             byte[] contenu = File.ReadAllBytes(fichier);
 
@@ -75,14 +50,7 @@ namespace Quatevia.ePOP3.Interface.Client
                     corps.Write(contenu, 0, contenu.Length);
                 }
 
-                using (HttpWebResponse reponse = (HttpWebResponse)requete.GetResponse())
-                {
-                    int code = (int)reponse.StatusCode;
-                    if (code < 200 || code > 299)
-                    {
-                        throw new Exception(MessageRefus(nom, reponse));
-                    }
-                }
+                requete.GetResponse().Close();
             }
             catch (WebException ex)
             {
@@ -103,18 +71,10 @@ namespace Quatevia.ePOP3.Interface.Client
         /// </summary>
         private static string MessageRefus(string nom, HttpWebResponse reponse)
         {
-            string texte = string.Empty;
-            try
+            string texte;
+            using (StreamReader lecteur = new StreamReader(reponse.GetResponseStream(), Encoding.UTF8))
             {
-                using (Stream flux = reponse.GetResponseStream())
-                using (StreamReader lecteur = new StreamReader(flux, Encoding.UTF8))
-                {
-                    texte = lecteur.ReadToEnd().Trim();
-                }
-            }
-            catch (Exception)
-            {
-                // réponse sans corps lisible : le code suffit
+                texte = lecteur.ReadToEnd().Trim();
             }
 
             string message = "Le serveur ePOP a refusé le fichier " + nom

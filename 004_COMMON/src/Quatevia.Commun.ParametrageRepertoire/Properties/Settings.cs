@@ -16,16 +16,10 @@ namespace Quatevia.Commun.ParametrageRepertoire.Properties
         /// </summary>
         public const string CLE_CHEMIN_PARAM_DIR = "CheminParamDir";
 
-        /// <summary>
-        /// Chemin relatif pris quand la clé CheminParamDir est absente
-        /// </summary>
-        private const string CHEMIN_PARAM_DIR_DEFAUT = "Quatevia\\Pivoine\\ParamDir.xml";
-
         internal const string NOEUD_RACINE = "ParametrageRepertoire";
         private const string NOEUD_TRAVAIL = "RepertoireTravail";
         private const string NOEUD_SAUVEGARDE = "RepertoireSauvegarde";
 
-        private static readonly object _verrou = new object();
         private static Settings _default;
 
         private string _repertoireTravail = string.Empty;
@@ -42,16 +36,12 @@ namespace Quatevia.Commun.ParametrageRepertoire.Properties
         {
             get
             {
-                lock (_verrou)
+                if (_default == null)
                 {
-                    if (_default == null)
-                    {
-                        Settings parametres = new Settings();
-                        parametres.Reload();
-                        _default = parametres;
-                    }
-                    return _default;
+                    _default = new Settings();
+                    _default.Reload();
                 }
+                return _default;
             }
         }
 
@@ -80,12 +70,8 @@ namespace Quatevia.Commun.ParametrageRepertoire.Properties
         {
             get
             {
-                string relatif = ConfigurationManager.AppSettings[CLE_CHEMIN_PARAM_DIR];
-                if (string.IsNullOrEmpty(relatif))
-                {
-                    relatif = CHEMIN_PARAM_DIR_DEFAUT;
-                }
-                return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\" + relatif;
+                return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\"
+                    + ConfigurationManager.AppSettings[CLE_CHEMIN_PARAM_DIR];
             }
         }
 
