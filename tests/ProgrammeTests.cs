@@ -84,6 +84,23 @@ namespace Quatevia.PIVOINE.Tests
         }
 
         [Fact]
+        public void ChoixDuFichier_AfficheLeFinessOuRefuseUnFinessInvalide()
+        {
+            string rep = Temporaire();
+            File.WriteAllText(Path.Combine(rep, "bon.txt"), "123456789987654321SEJ1");
+            File.WriteAllText(Path.Combine(rep, "mauvais.txt"), "12345A789987654321SEJ1");
+            MethodInfo lireFiness = typeof(frmPivoine).GetMethod("getInfoFinessFromHosPMSI", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (frmPivoine fenetre = new frmPivoine())
+            {
+                lireFiness.Invoke(fenetre, new object[] { Path.Combine(rep, "bon.txt") });
+                Assert.Equal("123456789", Champ<TextBox>(fenetre, "txtNoFiness").Text);
+                Assert.Equal("987654321", Moteur.ChaineNoFinessGeo);
+                TargetInvocationException erreur = Assert.Throws<TargetInvocationException>(() => lireFiness.Invoke(fenetre, new object[] { Path.Combine(rep, "mauvais.txt") }));
+                Assert.Contains("12345A789", erreur.InnerException.Message);
+            }
+        }
+
+        [Fact]
         public void GenererEpop_CopieLeTraEtRefuseUnFichierAbsent()
         {
             Moteur.Initialiser("123456789", "2025", "3");

@@ -85,7 +85,7 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Equal("DATE_ACTE", rpa.CtlaLog.ficrpac.Rows.Cast<dsCtla.ficrpacRow>().Single().Champ);
 
             // Sauvegardes et archive de transmission
-            Assert.Single(Directory.GetFiles(Folders.Sauvegarde, "PivoineIn_" + Moteur.ChaineRacineNomTraitement + ".*.zip"));
+            Assert.Matches(@"PivoineIn_" + Moteur.ChaineRacineNomTraitement + @"\.\d{14}\.zip$", Assert.Single(Directory.GetFiles(Folders.Sauvegarde, "PivoineIn_*")));
             Assert.Single(Directory.GetFiles(Folders.Sauvegarde, "PivoineOut_" + Moteur.ChaineRacineNomTraitement + ".*_OUT.zip"));
             using (ZipArchive tra = ZipFile.OpenRead(Folders.Export + F.Finess + "_2024_6.tra"))
             {
@@ -146,7 +146,7 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Equal(new[] { "000001 000000 " + Anonyme, "000002 200000", "000003 210000" },
                 ano.Select(l => (l.Substring(59, 6) + " " + l.Substring(30, 6) + " " + l.Substring(37, 17)).Trim()));
             Assert.Equal("07012024        ", ano[2].Substring(65, 16));
-            Assert.Equal(new[] { 1, 1, 2 }, rps.AnoLog.anologm.Rows.Cast<dsAno.anologmRow>().Select(e => e.NumControl));
+            Assert.Equal(new[] { "1:000002", "1:000003", "2:000003" }, rps.AnoLog.anologm.Rows.Cast<dsAno.anologmRow>().Select(e => e.NumControl + ":" + e.NumSequentiel));
             Assert.Contains(anoMalSignee, F.Lire(Folders.Log + "ErreurAnoHospChainageSejour.txt"));
         }
 
