@@ -13,6 +13,7 @@ using Quatevia.Commun.ParametrageRepertoire.Properties;
 using Quatevia.ePOP3;
 using Quatevia.ePOP3.Interface.Client;
 using Quatevia.PIVOINE;
+using Quatevia.PIVOINE.COMMON;
 using Quatevia.PIVOINE.SERVICE;
 using Quatevia.Pmsi.Pivoine.Metier;
 using Quatevia.Pmsi.Pivoine.Metier.Versionnalisation;
@@ -81,6 +82,24 @@ namespace Quatevia.PIVOINE.Tests
                 Assert.True(Directory.Exists(travail + dossier), dossier);
             }
             Assert.True(File.Exists(travail + "Reference\\RPS.fmt"));
+        }
+
+        [Fact]
+        public void Rapports_EcritsDansLeDossierLogDuDossierDeTravail()
+        {
+            string travail = Temporaire() + "\\";
+            try
+            {
+                PivoineManager.RepTrav = travail;
+                PivoineManager.ReConfigure();
+                PivoineManager.RapportChainageSejour("ligne du rapport");
+            }
+            finally
+            {
+                PivoineManager.RepTrav = Folders.Travail;
+                PivoineManager.ReConfigure();
+            }
+            Assert.Contains("ligne du rapport", File.ReadAllText(travail + "Log\\" + ConfigurationManager.AppSettings["RAPPORT_CHAINAGE_SEJOUR"]));
         }
 
         [Fact]
