@@ -184,7 +184,7 @@ namespace Quatevia.PIVOINE.Tests
         public void ImprimerLesControles_AfficheLesLignesEtEcritLeXml()
         {
             dsCtls controles = new dsCtls();
-            controles.ficrpss.AddficrpssRow(3, "DATE_ENTREE", "Date incorrecte", "ligne 3");
+            controles.ficrpss.AddControleRow(3, "DATE_ENTREE", "Date incorrecte", "ligne 3");
             string rep = Temporaire() + "\\";
             using (frmReportView vue = new frmReportView())
             {

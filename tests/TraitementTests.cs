@@ -82,7 +82,7 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Contains("Ligne 4 - champ DATE_ENTREE", F.Lire(Folders.Log + "RapportFormatRPS.txt"));
             Assert.Contains(ligneDateFausse, F.Lire(Folders.Log + "EnregistrementErreurFormatRPS.txt"));
             Assert.Matches(@"4 ligne\(s\) lue\(s\), 3 ligne\(s\) accept.+, 1 ligne\(s\) rejet", F.Lire(Folders.Log + "RapportPreliminaireRPS.txt"));
-            Assert.Equal("DATE_ACTE", rpa.CtlaLog.ficrpac.Rows.Cast<dsCtla.ficrpacRow>().Single().Champ);
+            Assert.Equal("DATE_ACTE", rpa.CtlaLog.ficrpac.Rows.Cast<ControleRow>().Single().Champ);
 
             // Sauvegardes et archive de transmission
             Assert.Matches(@"PivoineIn_" + Moteur.ChaineRacineNomTraitement + @"\.\d{14}\.zip$", Assert.Single(Directory.GetFiles(Folders.Sauvegarde, "PivoineIn_*")));
@@ -120,7 +120,7 @@ namespace Quatevia.PIVOINE.Tests
             rps.Tt_Preli_RPS();
 
             Assert.Equal(new[] { "2:", "3:DATE_FIN_SEQ", "4:FINESS_GEO", "5:DATE_NAISSANCE", "6:FORME_ACTIVITE", "7:DATE_DEBUT_SEQ" },
-                rps.CtlsLog.ficrpss.Rows.Cast<dsCtls.ficrpssRow>().Select(e => e.NumLigne + ":" + e.Champ));
+                rps.CtlsLog.ficrpss.Rows.Cast<ControleRow>().Select(e => e.NumLigne + ":" + e.Champ));
             Assert.Single(File.ReadAllLines(Folders.WorkspaceFolder + Moteur.CritCorrPmsi));
             Assert.Equal(6, File.ReadAllLines(Folders.WorkspaceFolder + Moteur.CritRejetPmsi).Length);
             Assert.Contains("Ligne 2 : La taille de l'enregistrement n'est pas valide. L'enregistrement est de taille 96 alors que la taille attendue est 97.", F.Lire(Folders.Log + "ListeErreurEnregistrementRPS.txt"));

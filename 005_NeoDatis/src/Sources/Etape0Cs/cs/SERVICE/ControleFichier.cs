@@ -26,8 +26,11 @@ namespace Quatevia.PIVOINE.SERVICE
         /// <summary>Enregistrements en erreur de format</summary>
         public Action<string> EnregistrementFormat;
 
-        /// <summary>Une erreur pour la table de contrôle : numéro de ligne, champ, libellé, enregistrement</summary>
-        public Action<int, string, string, string> AjoutErreur;
+        /// <summary>Rapport préliminaire (fichier, période, décompte des lignes)</summary>
+        public Action<string> RapportPreliminaire;
+
+        /// <summary>Table de contrôle : une ligne par erreur (numéro de ligne, champ, libellé, enregistrement)</summary>
+        public ControleDataTable Erreurs;
 
         public List<string> LignesAcceptees
         {
@@ -84,7 +87,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     if (erreur != null)
                     {
                         RapportListe(string.Format(Log.LIGNE_ERREUR_PRELIMINAIRE, _nbLues, erreur));
-                        AjoutErreur(_nbLues, champ, erreur, ligne);
+                        Erreurs.AddControleRow(_nbLues, champ, erreur, ligne);
                         _lignesRejetees.Add(ligne);
                         continue;
                     }
@@ -97,7 +100,7 @@ namespace Quatevia.PIVOINE.SERVICE
                         {
                             formatOk = false;
                             RapportFormat(string.Format(Log.LIGNE_ERREUR_FORMAT, _nbLues, champFormat.NomChamp, champFormat.ErrMessage));
-                            AjoutErreur(_nbLues, champFormat.NomChamp, champFormat.ErrMessage, ligne);
+                            Erreurs.AddControleRow(_nbLues, champFormat.NomChamp, champFormat.ErrMessage, ligne);
                         }
                     }
 
@@ -112,6 +115,10 @@ namespace Quatevia.PIVOINE.SERVICE
                     }
                 }
             }
+
+            RapportPreliminaire(string.Format(Log.RAPPORT_PRELIMINAIRE_FICHIER, fichier));
+            RapportPreliminaire(string.Format(Log.RAPPORT_PRELIMINAIRE_PERIODE, debut.ToString("dd/MM/yyyy"), fin.ToString("dd/MM/yyyy")));
+            RapportPreliminaire(string.Format(Log.RAPPORT_PRELIMINAIRE_NB, _nbLues, _lignesAcceptees.Count, _lignesRejetees.Count, _nbVides));
         }
     }
 }

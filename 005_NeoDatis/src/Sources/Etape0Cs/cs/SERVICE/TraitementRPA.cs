@@ -52,20 +52,14 @@ namespace Quatevia.PIVOINE.SERVICE
             controle.RapportListe = PivoineManager.ListeErreurEnregistPreRPA;
             controle.RapportFormat = PivoineManager.RapportFormatRPA;
             controle.EnregistrementFormat = PivoineManager.EnregistrementErreurFormatRPA;
-            controle.AjoutErreur = delegate (int numLigne, string champ, string libelle, string enregistrement)
-            {
-                _ctlaLog.ficrpac.AddficrpacRow(numLigne, champ, libelle, enregistrement);
-            };
+            controle.RapportPreliminaire = PivoineManager.RapportPreliminaireRPA;
+            controle.Erreurs = _ctlaLog.ficrpac;
 
             string maintenant = DateTime.Now.ToString();
             PivoineManager.ListeErreurEnregistPreRPA(string.Format(Log.ENTETE_LISTE_ERREUR_RPA, maintenant));
             PivoineManager.RapportFormatRPA(string.Format(Log.ENTETE_RAPPORT_FORMAT_RPA, maintenant));
-            controle.Controler(FichierRPA, _format, CHAMP_DATE_ACTE, debut, fin);
-
             PivoineManager.RapportPreliminaireRPA(string.Format(Log.ENTETE_RAPPORT_PRELIMINAIRE_RPA, maintenant));
-            PivoineManager.RapportPreliminaireRPA(string.Format(Log.RAPPORT_PRELIMINAIRE_FICHIER, FichierRPA));
-            PivoineManager.RapportPreliminaireRPA(string.Format(Log.RAPPORT_PRELIMINAIRE_PERIODE, debut.ToString("dd/MM/yyyy"), fin.ToString("dd/MM/yyyy")));
-            PivoineManager.RapportPreliminaireRPA(string.Format(Log.RAPPORT_PRELIMINAIRE_NB, controle.NbLues, controle.LignesAcceptees.Count, controle.LignesRejetees.Count, controle.NbVides));
+            controle.Controler(FichierRPA, _format, CHAMP_DATE_ACTE, debut, fin);
 
             _lignesAcceptees = controle.LignesAcceptees;
 

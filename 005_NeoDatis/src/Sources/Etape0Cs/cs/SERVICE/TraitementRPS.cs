@@ -72,20 +72,14 @@ namespace Quatevia.PIVOINE.SERVICE
             controle.RapportListe = PivoineManager.RapportListeErreurEnregistPreRPS;
             controle.RapportFormat = PivoineManager.RapportFormatRPS;
             controle.EnregistrementFormat = PivoineManager.EnregistrementErreurFormatRPS;
-            controle.AjoutErreur = delegate (int numLigne, string champ, string libelle, string enregistrement)
-            {
-                _ctlsLog.ficrpss.AddficrpssRow(numLigne, champ, libelle, enregistrement);
-            };
+            controle.RapportPreliminaire = PivoineManager.RapportPreliminaireRPS;
+            controle.Erreurs = _ctlsLog.ficrpss;
 
             string maintenant = DateTime.Now.ToString();
             PivoineManager.RapportListeErreurEnregistPreRPS(string.Format(Log.ENTETE_LISTE_ERREUR_RPS, maintenant));
             PivoineManager.RapportFormatRPS(string.Format(Log.ENTETE_RAPPORT_FORMAT_RPS, maintenant));
-            controle.Controler(FichierRPS, _format, CHAMP_DATE_FIN_SEQUENCE, debut, fin);
-
             PivoineManager.RapportPreliminaireRPS(string.Format(Log.ENTETE_RAPPORT_PRELIMINAIRE_RPS, maintenant));
-            PivoineManager.RapportPreliminaireRPS(string.Format(Log.RAPPORT_PRELIMINAIRE_FICHIER, FichierRPS));
-            PivoineManager.RapportPreliminaireRPS(string.Format(Log.RAPPORT_PRELIMINAIRE_PERIODE, debut.ToString("dd/MM/yyyy"), fin.ToString("dd/MM/yyyy")));
-            PivoineManager.RapportPreliminaireRPS(string.Format(Log.RAPPORT_PRELIMINAIRE_NB, controle.NbLues, controle.LignesAcceptees.Count, controle.LignesRejetees.Count, controle.NbVides));
+            controle.Controler(FichierRPS, _format, CHAMP_DATE_FIN_SEQUENCE, debut, fin);
 
             File.WriteAllLines(Folders.WorkspaceFolder + Moteur.CritCorrPmsi, controle.LignesAcceptees, Encoding.Default);
             File.WriteAllLines(Folders.WorkspaceFolder + Moteur.CritRejetPmsi, controle.LignesRejetees, Encoding.Default);
