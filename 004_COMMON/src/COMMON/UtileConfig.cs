@@ -22,28 +22,18 @@ namespace Quatevia.PIVOINE.COMMON
         /// </summary>
         public string[] GetGroupeValeur(string groupe)
         {
-            XmlElement racine = _document.DocumentElement;
-
-            foreach (XmlNode noeud in racine.ChildNodes)
+            XmlNode noeud = _document.DocumentElement.SelectSingleNode("Groupe[@nom='" + groupe + "']");
+            if (noeud == null)
             {
-                XmlElement element = noeud as XmlElement;
-                if (element == null || element.Name != "Groupe" || element.GetAttribute("nom") != groupe)
-                {
-                    continue;
-                }
-
-                List<string> valeurs = new List<string>();
-                foreach (XmlNode enfant in element.ChildNodes)
-                {
-                    if (enfant.NodeType == XmlNodeType.Element && enfant.Name == "Valeur")
-                    {
-                        valeurs.Add(enfant.InnerText.Trim());
-                    }
-                }
-                return valeurs.ToArray();
+                throw new XmlException("Le groupe « " + groupe + " » est absent du paramétrage.");
             }
 
-            throw new XmlException("Le groupe « " + groupe + " » est absent du paramétrage.");
+            List<string> valeurs = new List<string>();
+            foreach (XmlNode valeur in noeud.SelectNodes("Valeur"))
+            {
+                valeurs.Add(valeur.InnerText.Trim());
+            }
+            return valeurs.ToArray();
         }
     }
 }

@@ -17,11 +17,6 @@ namespace Quatevia.Commun.ParametrageRepertoire
         {
             try
             {
-                if (string.IsNullOrEmpty(nomFichier) || string.IsNullOrEmpty(destination))
-                {
-                    return false;
-                }
-
                 string source = Path.Combine(Path.GetDirectoryName(Settings.CheminFichier), nomFichier);
                 if (!File.Exists(source))
                 {
@@ -50,11 +45,6 @@ namespace Quatevia.Commun.ParametrageRepertoire
         {
             try
             {
-                if (string.IsNullOrEmpty(destination))
-                {
-                    return false;
-                }
-
                 string travail;
                 string sauvegarde;
                 if (!Settings.Lire(source, out travail, out sauvegarde))

@@ -81,17 +81,7 @@ namespace Quatevia.Commun.ParametrageRepertoire.Properties
         /// </summary>
         public void Reload()
         {
-            string travail;
-            string sauvegarde;
-
-            if (!Lire(CheminFichier, out travail, out sauvegarde))
-            {
-                travail = string.Empty;
-                sauvegarde = string.Empty;
-            }
-
-            _repertoireTravail = travail;
-            _repertoireSauvegarde = sauvegarde;
+            Lire(CheminFichier, out _repertoireTravail, out _repertoireSauvegarde);
         }
 
         /// <summary>
