@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
+using Quatevia.PIVOINE.COMMON;
 using Quatevia.Pmsi.Pivoine.Metier;
 using Quatevia.PIVOINE.SERVICE;
 using Xunit;
@@ -124,6 +125,28 @@ namespace Quatevia.PIVOINE.Tests
             Assert.Single(File.ReadAllLines(Folders.WorkspaceFolder + Moteur.CritCorrPmsi));
             Assert.Equal(6, File.ReadAllLines(Folders.WorkspaceFolder + Moteur.CritRejetPmsi).Length);
             Assert.Contains("Ligne 2 : La taille de l'enregistrement n'est pas valide. L'enregistrement est de taille 96 alors que la taille attendue est 97.", F.Lire(Folders.Log + "ListeErreurEnregistrementRPS.txt"));
+
+            // Date suivie de l'heure : acceptée si la date est valide, seulement alors
+            Assert.True(Utils.CtlDatePsy("05012024,10:20:30,123"));
+            Assert.False(Utils.CtlDatePsy("32012024,10:20:30,123"));
+        }
+
+        // Dossier de travail dont le Log est un fichier : la reconfiguration des rapports échoue et le dit
+        [Fact]
+        public void Reconfiguration_impossible_leve_une_exception()
+        {
+            string travail = _f.Entrees + "travail\\";
+            Directory.CreateDirectory(travail);
+            File.WriteAllText(travail + "Log", "");
+            PivoineManager.RepTrav = travail;
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => PivoineManager.ReConfigure());
+            }
+            finally
+            {
+                _f.Demarrer();
+            }
         }
 
         // Chaînage : séjour chaîné 000000 ; non chaîné 200000 avec ligne HOSP-PMSI, 210000 sans ; ligne ANO-HOSP mal signée écartée

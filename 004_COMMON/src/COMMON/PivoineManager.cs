@@ -85,7 +85,7 @@ namespace Quatevia.PIVOINE.COMMON
 			}
 			catch(Exception e)
 			{
-				new Exception();
+				throw new Exception(e.Message, e);
 			}
 		}
 
@@ -224,7 +224,7 @@ namespace Quatevia.PIVOINE.COMMON
 			}
 			catch(Exception e)
 			{
-				new Exception();
+				throw new Exception(e.Message, e);
 			}
 		}
 	}

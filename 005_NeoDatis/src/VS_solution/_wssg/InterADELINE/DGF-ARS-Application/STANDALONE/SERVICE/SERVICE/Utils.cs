@@ -80,11 +80,11 @@ namespace Quatevia.PIVOINE.SERVICE
 			try
 			{
                 DateTime.Parse(DateToControl.Substring(0, 2) + "/" + DateToControl.Substring(2, 2) + "/" + DateToControl.Substring(4, 4));
-				result = (DateToControl.Length == 8);
+				result = (DateToControl.Length == 8) || System.Text.RegularExpressions.Regex.IsMatch(DateToControl, "[0-9]{2}[0-9]{2}[0-9]{4},[0-9]{2}:[0-9]{2}:[0-9]{2},[0-9]{3}");
 			}
 			catch
 			{
-                result = System.Text.RegularExpressions.Regex.IsMatch(DateToControl, "[0-9]{2}[0-9]{2}[0-9]{4},[0-9]{2}:[0-9]{2}:[0-9]{2},[0-9]{3}");
+                result = false;
 			}
 			return result;
 		}
