@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Text;
 using QUATEVIA.API.PP.COMMUN.MAGIC;
 using Quatevia.PIVOINE.COMMON;
@@ -122,7 +123,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             if (!System.IO.File.Exists(AnoHosp_File))
             {
-                throw new System.IO.FileNotFoundException(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("TRACES.AnoHosp_FichierAnoHosp"), AnoHosp_File);
+                throw new System.IO.FileNotFoundException(ConfigurationManager.AppSettings["TRACES.AnoHosp_FichierAnoHosp"], AnoHosp_File);
             }
 
             try
@@ -133,7 +134,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 PivoineManager.RapportChainageSejour(Log.RCS_P2_RAPPORT_CHAINAGE_SEJOUR);
 
                 // On efface le fichier de travail et le fichier de resultat s'il existe
-                string fichTravail = System.IO.Path.GetTempPath() + Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("TRACES.AnoHosp_FichierTravail");
+                string fichTravail = System.IO.Path.GetTempPath() + ConfigurationManager.AppSettings["TRACES.AnoHosp_FichierTravail"];
                 System.IO.File.Delete(fichTravail);
                 System.IO.StreamWriter stWritTravail = new System.IO.StreamWriter(fichTravail, false, Encoding.Default);
 
@@ -188,15 +189,15 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 if (nbLigneOK == 0)
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.AnoHospFichierVide") + System.Environment.NewLine + Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.AnoHospFichierIncorrect"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.AnoHospFichierVide"] + System.Environment.NewLine + ConfigurationManager.AppSettings["MESSAGE.AnoHospFichierIncorrect"]);
                 }
 
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_ANO_HOSP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationTableAnoHosp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableAnoHosp"]);
                 }
 
-                System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("TRACES.AnoHosp_FichierTravail"));
+                System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + ConfigurationManager.AppSettings["TRACES.AnoHosp_FichierTravail"]);
 
                 // Liste des formats des champs
                 System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format> listeFormat = new System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format>();
@@ -208,7 +209,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 if (!GestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, stReadTravail, listeFormat))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionAnoHospOK"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionAnoHospOK"]);
                 }
 
                 stReadTravail.Close();
@@ -216,13 +217,13 @@ namespace Quatevia.PIVOINE.SERVICE
                 // On supprime les lignes sup
                 if (!GestionBase.Delete(Requete.DELETE_ANO_HOSP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SuppressionDoublonsAnoHopsOK"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuppressionDoublonsAnoHopsOK"]);
                 }
             }
             catch (System.Exception e)
             {
                 // On a eu un pb, on remonte
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.FonctionAnoHosp"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.FonctionAnoHosp"]);
             }
         }
 
@@ -260,7 +261,7 @@ namespace Quatevia.PIVOINE.SERVICE
         {
             if (!System.IO.File.Exists(chaineHospPMSI_File))
             {
-                throw new System.IO.FileNotFoundException(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("TRACES.HospPMSI_FichierHospPMSI"), chaineHospPMSI_File);
+                throw new System.IO.FileNotFoundException(ConfigurationManager.AppSettings["TRACES.HospPMSI_FichierHospPMSI"], chaineHospPMSI_File);
             }
 
             try
@@ -271,7 +272,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 PivoineManager.RapportChainageSejour(Log.RCS_P1_RAPPORT_CHAINAGE_SEJOUR);
 
                 // On efface le fichier de travail et le fichier de resultat s'il existe
-                string fichTravail = System.IO.Path.GetTempPath() + Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("TRACES.HospPMSI_FichierTravail");
+                string fichTravail = System.IO.Path.GetTempPath() + ConfigurationManager.AppSettings["TRACES.HospPMSI_FichierTravail"];
                 System.IO.File.Delete(fichTravail);
                 System.IO.StreamWriter stWritTravail = new System.IO.StreamWriter(fichTravail, false, Encoding.Default);
 
@@ -322,15 +323,15 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 if (nbLigneOK == 0)
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.HospPmsiFichierVide") + System.Environment.NewLine + Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.HospPmsiFichierInCorrect"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.HospPmsiFichierVide"] + System.Environment.NewLine + ConfigurationManager.AppSettings["MESSAGE.HospPmsiFichierInCorrect"]);
                 }
 
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_HOSP_PMSI))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationTableHospPmsi"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableHospPmsi"]);
                 }
 
-                System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("TRACES.HospPMSI_FichierTravail"));
+                System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + ConfigurationManager.AppSettings["TRACES.HospPMSI_FichierTravail"]);
 
                 // Liste des formats des champs
                 System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format> listeFormat = new System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format>();
@@ -339,30 +340,30 @@ namespace Quatevia.PIVOINE.SERVICE
 
                 if (!GestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, stReadTravail, listeFormat))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionHospPmsiOK"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionHospPmsiOK"]);
                 }
 
                 stReadTravail.Close();
 
                 if (!GestionBase.Update(Requete.UPDATE_HOSP_PMSI_TRIMIDADMIN))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.TrimIdAdmin"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.TrimIdAdmin"]);
                 }
 
                 if (!GestionBase.Update(Requete.UPDATE_HOSP_PMSI_TRIMNOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.TrimNoSej"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.TrimNoSej"]);
                 }
 
                 if (!GestionBase.Delete(Requete.DELETE_HOSP_PMSI_NOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SuppressionValeurNulleHospPmsiOK"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuppressionValeurNulleHospPmsiOK"]);
                 }
             }
             catch (System.Exception e)
             {
                 // On a eu un pb, on remonte l'erreur
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.HospPmsi"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.HospPmsi"]);
             }
         }
 
@@ -383,7 +384,7 @@ namespace Quatevia.PIVOINE.SERVICE
             return retour;
         }
 
-        private string EationIDSejourParNumMedicalEtDate(string AnoHospMNum, System.DateTime date)
+        private string CreationIDSejourParNumMedicalEtDate(string AnoHospMNum, System.DateTime date)
         {
             string retour = string.Empty;
             try
@@ -393,7 +394,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch (System.Exception e)
             {
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.TrimNoSej"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.TrimNoSej"]);
             }
         }
 
@@ -411,37 +412,37 @@ namespace Quatevia.PIVOINE.SERVICE
                 // Creation de la table finale
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_ANO_FINAL))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.TableAnoFinal"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.TableAnoFinal"]);
                 }
 
                 // Creation de l'index de la table transitoire infoSej
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_INDEX_INFOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexAnoFinal"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexAnoFinal"]);
                 }
 
                 // Creation de l'index sur la table AnoPmsi
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_INDEX_ANO_PMSI_NOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexAnoPmsi"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexAnoPmsi"]);
                 }
 
                 // Insertion dans table finale
                 if (!GestionBase.Insertion(Requete.INSERT_ANO_FINAL))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertAnoFinal"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertAnoFinal"]);
                 }
 
                 // Insertion des ligne manquantes
                 if (!GestionBase.Insertion(Requete.INSERT_ANO_FINAL2))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertAnoFinal2"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertAnoFinal2"]);
                 }
 
                 // Creation de l'index de la table finale
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_INDEX_ANOFIN))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexAnoFinal"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexAnoFinal"]);
                 }
 
                 // Recuperation du resultat final dans la base
@@ -479,7 +480,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 foreach (System.Collections.Generic.List<object> ligne in listeResultat)
                 {
                     // Calcul de l'identifiant sejour
-                    string chEJSejour = EationIDSejourParNumMedicalEtDate(ligne[0].ToString().PadLeft(17), System.Convert.ToDateTime(ligne[1]));
+                    string chEJSejour = CreationIDSejourParNumMedicalEtDate(ligne[0].ToString().PadLeft(17), System.Convert.ToDateTime(ligne[1]));
                     // récupration et mise en forme des date de sortie et de sortie
                     System.DateTime dtSEJ = System.Convert.ToDateTime(ligne[1]);
                     System.DateTime dtSHO = System.Convert.ToDateTime(ligne[2]);
@@ -701,7 +702,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (System.Exception e)
             {
                 // On a eu un pb, on remonte l'erreur
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationResultat"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.CreationResultat"]);
             }
             finally
             {
@@ -723,41 +724,41 @@ namespace Quatevia.PIVOINE.SERVICE
                 // On cree la table infoSej avant de commencer
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_INFOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationTableInfoSej"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableInfoSej"]);
                 }
 
                 if (!GestionBase.Insertion(Requete.INSERTION_INFOSEJ_TABCOR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionValeurDernierSsrNational1"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionValeurDernierSsrNational1"]);
                 }
 
                 // Creation de l'index sur noSej
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_INDEX_NOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexInfoSejNoSej"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexInfoSejNoSej"]);
                 }
 
                 // Creation de la table temp
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_TMPTABCOR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationTableTempTabCor"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableTempTabCor"]);
                 }
 
                 // Insertion dans la table temp de la table infoSej
                 if (!GestionBase.Insertion(Requete.INSERTION_TMPTABCOR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionInfoSej"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionInfoSej"]);
                 }
 
                 // Creation de l'index sur la table infoSej
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_INDEX_TMPTABCOR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexInfoSejTmpTabCor"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexInfoSejTmpTabCor"]);
                 }
 
                 if (!GestionBase.Delete(Requete.DELETE_INFOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SuprInfoSej"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuprInfoSej"]);
                 }
 
                 // RPS mm NumSej diff DateEnt
@@ -790,41 +791,41 @@ namespace Quatevia.PIVOINE.SERVICE
                 // Creation de l'index sur les champs de travail
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATE_INDEX_HOSPPMSI_IDADMIN))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexIdAdmin"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexIdAdmin"]);
                 }
 
                 // Creation de l'index sur les champs de travail
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATE_INDEX_HOSPPMSI_NOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexIdAdmin"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexIdAdmin"]);
                 }
 
                 if (!GestionBase.Delete(Requete.DELETE_ANOHOSP_IDADMIN))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SuprAnoHosp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuprAnoHosp"]);
                 }
 
                 // Creation de la table temp
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_ANO_HOSP_TMP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationTableTempAnoHopsTmp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableTempAnoHopsTmp"]);
                 }
 
                 // Insertion dans la table AnoHopsTmp de la table AnoHosp
                 if (!GestionBase.Insertion(Requete.INSERT_ANO_HOSP_TMP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionAnoHosp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionAnoHosp"]);
                 }
 
                 if (!GestionBase.Delete(Requete.DELETE_ALL_ANO_HOSP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SuprAnoHosp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuprAnoHosp"]);
                 }
 
                 // Insertion dans la table AnoHosp sans doublons
                 if (!GestionBase.Insertion(Requete.INSERT_ANO_HOSP_WO_DOUB))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionAnoHospWithoutDoubleon"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionAnoHospWithoutDoubleon"]);
                 }
 
                 if (nbLigne == 0)
@@ -850,7 +851,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     if (!GestionBase.Delete(string.Format(Requete.DELETE_HOSP_PMSI_PAR_NOSEJ, ligne[0].ToString().Replace("'", "''"))))
                     {
-                        throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SuprHospPmsi"));
+                        throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuprHospPmsi"]);
                     }
                 }
 
@@ -864,7 +865,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (System.Exception e)
             {
                 // On a eu un pb, on remonte l'érreur
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SsrNational1"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.SsrNational1"]);
             }
         }
 
@@ -879,19 +880,19 @@ namespace Quatevia.PIVOINE.SERVICE
                 // Creation de la table temporaire AnoPmsi
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_TABLE_ANOPMSI))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.CreationTableTempAnoPmsi"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableTempAnoPmsi"]);
                 }
 
                 // Creation de l'index sur la table AnoHosp
                 if (!GestionBase.CreationNouvelleTable(Requete.CREATION_INDEX_ANOHOSP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.IndexAnoHosp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.IndexAnoHosp"]);
                 }
 
                 // Insertion dans la table AnoPmsi
                 if (!GestionBase.Insertion(Requete.INSERT_ANO_PMSI))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.InsertionAnoPmsi"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionAnoPmsi"]);
                 }
 
                 System.Collections.Generic.List<System.Collections.Generic.List<object>> lignes = GestionBase.Selection(Requete.SELECT_HOSP_PMSI);
@@ -910,7 +911,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (System.Exception e)
             {
                 // On a eu un pb, on remonte l'érreur
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.AnoHosp"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.AnoHosp"]);
             }
         }
 
@@ -921,78 +922,78 @@ namespace Quatevia.PIVOINE.SERVICE
             {
                 if (!GestionBase.Delete(Requete.DROP_TABLE_ANO_FINAL))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableAnoFinal"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableAnoFinal"]);
                 }
 
                 // Suppression de la table AnoHosp
                 if (!GestionBase.Delete(Requete.DROP_TABLE_ANO_HOSP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableAnoHosp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableAnoHosp"]);
                 }
 
                 // Suppression de la table AnoHospTmp
                 if (!GestionBase.Delete(Requete.DROP_TABLE_ANO_HOSP_TMP))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableAnoHospTmp"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableAnoHospTmp"]);
                 }
 
                 // Suppression de la table AnoPmsi
                 if (!GestionBase.Delete(Requete.DROP_TABLE_ANO_PMSI))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableAnoPmsi"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableAnoPmsi"]);
                 }
 
                 // Suppression de la table HospPMSI
                 if (!GestionBase.Delete(Requete.DROP_TABLE_HOSP_PMSI))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableHospPmsi"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableHospPmsi"]);
                 }
 
                 // Suppression de la table infoSej
                 if (!GestionBase.Delete(Requete.DROP_INFOSEJ))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableInfoSej"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableInfoSej"]);
                 }
 
                 // Suppression de la table des doublons sejours
                 if (!GestionBase.Delete(Requete.DROP_RPS))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableRps"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableRps"]);
                 }
 
                 // Suppression de la table des erreurs
                 if (!GestionBase.Delete(Requete.DROP_ERR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableErr"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableErr"]);
                 }
 
                 // Suppression de la table VarErr
                 if (!GestionBase.Delete(Requete.DROP_VARERR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableVarErr"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableVarErr"]);
                 }
 
                 // Suppression de la table Var
                 if (!GestionBase.Delete(Requete.DROP_VAR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableVar"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableVar"]);
                 }
 
                 // Suppression de la table TabCor
                 if (!GestionBase.Delete(Requete.DROP_TABLE_TABCOR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableTabCor"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableTabCor"]);
                 }
 
                 // Suppression de la table TmpTabCor
                 if (!GestionBase.Delete(Requete.DROP_TABLE_TMPTABCOR))
                 {
-                    throw new System.Exception(Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.DropTableTmpTabCor"));
+                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.DropTableTmpTabCor"]);
                 }
             }
             catch (System.Exception e)
             {
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.SqlSuppressionTable"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.SqlSuppressionTable"]);
             }
         }
 
@@ -1024,7 +1025,7 @@ namespace Quatevia.PIVOINE.SERVICE
             catch (System.Exception e)
             {
                 // On a eu un pb, on remonte l'erreur
-                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, Esprit2.Etape1.Common.CommandServerConfServices.Conf.GetValue("MESSAGE.Chainage"));
+                throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.Chainage"]);
             }
         }
     }
