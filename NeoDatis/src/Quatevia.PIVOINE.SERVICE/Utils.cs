@@ -1,7 +1,6 @@
 using System;
 using IMPORT;
 
-using System.Runtime.CompilerServices;
 using Quatevia.Pmsi.Pivoine.Metier;
 using System.Configuration;
 using QUATEVIA.API.PP.Commun.Utils;
@@ -15,11 +14,10 @@ namespace Quatevia.PIVOINE.SERVICE
         public static string RepTrav;
 
         /// <summary>
-        /// dterminer le numro de trimestre  partir de l'index slectionn.
+        /// déterminer le numéro de trimestre à partir de l'index sélectionné.
         /// </summary>
         /// <param name="noTrimestre"></param>
         /// <param name="selectindexcbx"></param>
-		[ MethodImpl( MethodImplOptions.NoInlining )]
 		public static void CalcNoTrimestre( ref int  noTrimestre, int selectindexcbx   )
 		{
 			try
@@ -33,28 +31,24 @@ namespace Quatevia.PIVOINE.SERVICE
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string LireFINESS_GEO()
 		{
             IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + General.P_PARAMETRES);
 			return ini.IniReadValue(ParametreIni.UTILISATEUR, ParametreIni.FINESS).PadRight(9).Substring( 0, 9 );
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string LireFINESS_EJ()
 		{
             IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + General.P_ADELINE);
 			return ini.IniReadValue(ParametreIni.UTILISATEUR, ParametreIni.FINESS).PadRight(9).Substring( 0, 9 );
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string LireANNEE()
 		{
             IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + General.P_ADELINE);
             return ini.IniReadValue(ParametreIni.TRAITEMENT, ParametreIni.ANNEE);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string LireTRIMESTRE()
 		{
             IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + General.P_ADELINE);
@@ -62,7 +56,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		}
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void SaveParams(int noTrimestre, int Annee)
 		{        
             IniFile ini = new IniFile(RepTrav + ConfigurationSettings.AppSettings[General.P_DIRCUR] + General.P_ADELINE);
@@ -73,7 +66,6 @@ namespace Quatevia.PIVOINE.SERVICE
 		}
 
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool CtlDatePsy(string DateToControl)
 		{
 			bool result;
@@ -89,7 +81,6 @@ namespace Quatevia.PIVOINE.SERVICE
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string calcidsej(string IPP, DateTime DateRef)
 		{
             string s;
@@ -131,7 +122,6 @@ namespace Quatevia.PIVOINE.SERVICE
         /// <summary>
         /// Extension du fichier de transmission ePOP
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string getExtensionExportEPOP()
         {
             return ".tra";
@@ -141,7 +131,6 @@ namespace Quatevia.PIVOINE.SERVICE
         /// <summary>
         /// Constructeur
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Utils()
         {
         }
@@ -152,7 +141,7 @@ namespace Quatevia.PIVOINE.SERVICE
 
 
     /// <summary>
-    /// Mthodes pour la Sauvegarde
+    /// Méthodes pour la Sauvegarde
     /// </summary>
     public class OSauvegarde
     {
@@ -168,7 +157,6 @@ namespace Quatevia.PIVOINE.SERVICE
 
         #region Constructeur
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public OSauvegarde()
         {
         }
@@ -177,7 +165,6 @@ namespace Quatevia.PIVOINE.SERVICE
         #region Public Methods
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void MajParam(string sDirCur, string sParametres)
         {
             string sDateDuJ = HorodatageDuJour();
@@ -196,11 +183,10 @@ namespace Quatevia.PIVOINE.SERVICE
         }
 
         ///  <summary>
-        /// Horodatage du jour (jour, mois, anne, heure, minute, seconde)
+        /// Horodatage du jour (jour, mois, année, heure, minute, seconde)
         /// </summary>
         /// <returns></returns>
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string HorodatageDuJour()
         {
             char[] separateurs = { '/', ':' };
@@ -220,9 +206,8 @@ namespace Quatevia.PIVOINE.SERVICE
 
 
         /// <summary>
-        /// Sauvegarde des paramtres
+        /// Sauvegarde des paramètres
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreaSauvegarde()
         {
             try
@@ -254,12 +239,11 @@ namespace Quatevia.PIVOINE.SERVICE
         /// Sauvegarde du fichier Input
         /// </summary>
         /// <param name="sFicIn"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AjoutZipIn(string sFicIn)
         {
             System.IO.FileInfo fi = new System.IO.FileInfo(sFicIn);
             string sDestDir = _sDirSav + ZipCom.sPRE_PATH + Constantes.STRING_CST_Input;
-            //---- cration du rpertoire si il nexiste pas
+            //---- création du répertoire si il n'existe pas
             if (!System.IO.Directory.Exists(sDestDir))
             {
                 System.IO.Directory.CreateDirectory(sDestDir);
@@ -275,13 +259,12 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         /// <param name="sFicOut"></param>
         /// <param name="bRenommage"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AjoutZipOut(string sFicOut, bool bRenommage)
         {
-            //Copie des fichiers sortie dans le rpertoire de sauvegarde <SavOut>
+            //Copie des fichiers sortie dans le répertoire de sauvegarde <SavOut>
             System.IO.FileInfo fi = new System.IO.FileInfo(sFicOut);
             string sDestDir = _sDirSav + ZipCom.sPRE_PATH + Constantes.STRING_CST_Output;
-            //---- cration du rpertoire si il n'existe pas
+            //---- création du répertoire si il n'existe pas
             if (!System.IO.Directory.Exists(sDestDir))
             {
                 System.IO.Directory.CreateDirectory(sDestDir);
@@ -301,7 +284,6 @@ namespace Quatevia.PIVOINE.SERVICE
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
 
