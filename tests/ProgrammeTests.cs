@@ -108,7 +108,7 @@ namespace Quatevia.PIVOINE.Tests
             string rep = Temporaire();
             File.WriteAllText(Path.Combine(rep, "bon.txt"), "123456789987654321SEJ1");
             File.WriteAllText(Path.Combine(rep, "mauvais.txt"), "12345A789987654321SEJ1");
-            MethodInfo lireFiness = typeof(frmPivoine).GetMethod("getInfoFinessFromHosPMSI", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo lireFiness = typeof(frmPivoine).GetMethod("getInfoFinessFromFichier", BindingFlags.NonPublic | BindingFlags.Instance);
             using (frmPivoine fenetre = new frmPivoine())
             {
                 lireFiness.Invoke(fenetre, new object[] { Path.Combine(rep, "bon.txt") });

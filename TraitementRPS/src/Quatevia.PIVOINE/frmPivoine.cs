@@ -182,7 +182,7 @@ namespace Quatevia.PIVOINE
                 if (this.OpenDialog.ShowDialog() == DialogResult.OK){
                     txtSelFRPS.Text = OpenDialog.FileName;
                     
-                    getInfoFinessFromHosPMSI(txtSelFRPS.Text);
+                    getInfoFinessFromFichier(txtSelFRPS.Text);
                 }
                                                     
             }
@@ -200,7 +200,7 @@ namespace Quatevia.PIVOINE
                 if (this.OpenDialog.ShowDialog() == DialogResult.OK){
                     txtSelFRPA.Text = OpenDialog.FileName;
 
-                    getInfoFinessFromHosPMSI(txtSelFRPA.Text);
+                    getInfoFinessFromFichier(txtSelFRPA.Text);
                 }
             }
             catch (Exception ex)
@@ -809,15 +809,15 @@ namespace Quatevia.PIVOINE
             txtNoFiness.Text = Moteur.ChaineNoFiness;
         }
         
-        private void getInfoFinessFromHosPMSI(string _filehospPmsi)
+        private void getInfoFinessFromFichier(string _fichier)
         {
-            StreamReader _srHOSPPMSI = null;
+            StreamReader _srFichier = null;
             string _strContenuLigne = string.Empty;
             
             try
             {
-                _srHOSPPMSI = new StreamReader(_filehospPmsi , System.Text.Encoding.Default);
-                _strContenuLigne = _srHOSPPMSI.ReadLine();
+                _srFichier = new StreamReader(_fichier , System.Text.Encoding.Default);
+                _strContenuLigne = _srFichier.ReadLine();
 
                 Moteur.ChaineNoFiness = _strContenuLigne.Substring(0, 9);
                 Moteur.ChaineNoFinessGeo = _strContenuLigne.Substring(9, 9);
@@ -825,7 +825,7 @@ namespace Quatevia.PIVOINE
                 if (!Regex.IsMatch(Moteur.ChaineNoFiness, "[0-9]{9}"))
                 {
                     throw new Exception(string.Format(Message.FORMAT_FINESS_INCORRECT,
-                        Moteur.ChaineNoFiness) + Environment.NewLine + _filehospPmsi);
+                        Moteur.ChaineNoFiness) + Environment.NewLine + _fichier);
                 }
                 
                 GetInfosTraitement();
@@ -837,9 +837,9 @@ namespace Quatevia.PIVOINE
             }
             finally
             {
-                if (_srHOSPPMSI != null)
+                if (_srFichier != null)
                 {
-                    _srHOSPPMSI.Close();
+                    _srFichier.Close();
                 }
             }
         }
