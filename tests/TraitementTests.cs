@@ -184,7 +184,7 @@ namespace Quatevia.PIVOINE.Tests
                 _f.Fichier("anohosp.txt", F.AnoHosp(Anonyme, "S1")), "");
             rps.Tt_Preli_RPS();
             rps.Creer_HOSP_PMSI();
-            Assert.Equal(Folders.WorkspaceFolder + Moteur.DossierHospPmsiUserInInDAME, rps.FichierHospPmsi);
+            Assert.Equal(Folders.WorkspaceFolder + Moteur.FichierHospPmsiGenere, rps.FichierHospPmsi);
             Assert.Equal(new[] { "S1".PadRight(20) + "S1".PadRight(20) }, File.ReadAllLines(rps.FichierHospPmsi));
             rps.Anonymiser_RPS();
             rps.Chainer_RPS();

@@ -96,7 +96,7 @@ namespace Quatevia.PIVOINE.SERVICE
         /// </summary>
         public void Creer_HOSP_PMSI()
         {
-            string chemin = Folders.WorkspaceFolder + Moteur.DossierHospPmsiUserInInDAME;
+            string chemin = Folders.WorkspaceFolder + Moteur.FichierHospPmsiGenere;
             List<string> sejours = new List<string>();
             HashSet<string> vus = new HashSet<string>();
             foreach (string ligne in _lignesAcceptees)

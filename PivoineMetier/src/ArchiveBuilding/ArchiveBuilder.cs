@@ -4,33 +4,30 @@ using System.Windows.Forms;
 using GestionArchivePop;
 using Quatevia.Pmsi.Pivoine.Metier;
 using Quatevia.Pmsi.Pivoine.Metier.Utilite;
-using System.Runtime.CompilerServices;
 
 namespace ArchiveBuilding
 {
 	
 	internal class ArchiveBuilder
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ArchiveBuilder()
 		{
 			this.archive = new ePOPArchive();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void BuildArchive()
 		{
-			string trait = Folders.Export + Moteur.ChaineRacineNomTraitement + ".tra";
-			if (File.Exists(trait))
+			string fichierTra = Folders.Export + Moteur.ChaineRacineNomTraitement + ".tra";
+			if (File.Exists(fichierTra))
 			{
-				File.Delete(trait);
+				File.Delete(fichierTra);
 			}
 			try
 			{
 				this.archive.Finess = Moteur.ChaineNoFiness;
 				this.archive.Annee = Moteur.ChaineAnnee;
 				this.archive.Periode = Moteur.ChainePeriode;
-				this.archive.ArchiveFilePath = trait;
+				this.archive.ArchiveFilePath = fichierTra;
 				this.archive.ApplicationCible = "EPOP";
 				this.archive.ChampPMSI = "MCO";
 				this.archive.Statut = "DEFINITIF";
@@ -40,16 +37,16 @@ namespace ArchiveBuilding
 				this.archive.NbPartiesArchive = "1";
 				this.archive.NumeroArchive = "1";
 				this.archive.DatafileName = "Pivoine.TRA.mco";
-				string text = Folders.WorkspaceFolder + "WorkTemp_Archive\\";
-				if (!Directory.Exists(text))
+				string repertoireTemporaire = Folders.WorkspaceFolder + "WorkTemp_Archive\\";
+				if (!Directory.Exists(repertoireTemporaire))
 				{
-					Directory.CreateDirectory(text);
+					Directory.CreateDirectory(repertoireTemporaire);
 				}
 				else
 				{
-					Util.SupprimeFichiers(text);
+					Util.SupprimeFichiers(repertoireTemporaire);
 				}
-				this.archive.RepertoireTemporaire = text;
+				this.archive.RepertoireTemporaire = repertoireTemporaire;
 				this.archive.ArchiveID = Moteur.ChaineSignatureDatim;
 				if (!this.archive.construitArchive())
 				{
@@ -62,7 +59,6 @@ namespace ArchiveBuilding
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddFile(string cheminFichier)
 		{
 			this.archive.ajoutFichier(cheminFichier);

@@ -95,8 +95,8 @@ namespace Backup
                 }
                 else
                 {
-                    copie = Folders.WorkspaceFolder + Moteur.DossierHospPmsiUserInInDAME;
-                    File.Copy(copie, DestIn + Moteur.DossierHospPmsiUserInInDAME);
+                    copie = Folders.WorkspaceFolder + Moteur.FichierHospPmsiGenere;
+                    File.Copy(copie, DestIn + Moteur.FichierHospPmsiGenere);
                 }
 
                 copie = Folders.WorkspaceFolder + Moteur.CodeControleBdRFCalcule;
@@ -137,21 +137,21 @@ namespace Backup
                 File.Copy(Folders.WorkspaceFolder + Moteur.FichierReCor, DestIn + Moteur.ChaineExtensionFichierReCorIn);
                 UniquementJob.Add(DestIn + Moteur.ChaineExtensionFichierReCorIn);
 
-                File.Copy(Folders.WorkspaceFolder + Moteur.CritCorrPmsi, DestIn + Moteur.ChaineExtensiowsCritIn);
-                UniquementJob.Add(DestIn + Moteur.ChaineExtensiowsCritIn);
+                File.Copy(Folders.WorkspaceFolder + Moteur.CritCorrPmsi, DestIn + Moteur.ChaineExtensionCritIn);
+                UniquementJob.Add(DestIn + Moteur.ChaineExtensionCritIn);
 
-                File.Copy(Folders.WorkspaceFolder + Moteur.CritRejetPmsi, DestIn + Moteur.ChaineExtensiowsCritRejIn);
-                UniquementJob.Add(DestIn + Moteur.ChaineExtensiowsCritRejIn);
+                File.Copy(Folders.WorkspaceFolder + Moteur.CritRejetPmsi, DestIn + Moteur.ChaineExtensionCritRejIn);
+                UniquementJob.Add(DestIn + Moteur.ChaineExtensionCritRejIn);
             }
 
             if (Moteur.BoolTraitementRPA)
             {
                 //On copie ensuite dans session.in de work les différents fichiers ... (on récupère au passage leur chemin pour les copier plus tard dans "jobs" 
-                File.Copy(Folders.WorkspaceFolder + Moteur.FichierAnoId, DestIn + Moteur.ChaineExtensiowsAnoIdIn);
-                UniquementJob.Add(DestIn + Moteur.ChaineExtensiowsAnoIdIn);
+                File.Copy(Folders.WorkspaceFolder + Moteur.FichierAnoId, DestIn + Moteur.ChaineExtensionAnoIdIn);
+                UniquementJob.Add(DestIn + Moteur.ChaineExtensionAnoIdIn);
 
-                File.Copy(Folders.WorkspaceFolder + Moteur.FichierAnoIdCor, DestIn + Moteur.ChaineExtensiowsAnoIdCorIn);
-                UniquementJob.Add(DestIn + Moteur.ChaineExtensiowsAnoIdCorIn);
+                File.Copy(Folders.WorkspaceFolder + Moteur.FichierAnoIdCor, DestIn + Moteur.ChaineExtensionAnoIdCorIn);
+                UniquementJob.Add(DestIn + Moteur.ChaineExtensionAnoIdCorIn);
             }
 
             //On récupère les fichiers de jobs   
@@ -200,9 +200,9 @@ namespace Backup
             try
             {
                 string cheminDebutFichierZip = Moteur.ChaineRacineNomTraitement + ".";
-                string nombreDeZip = cheminDebutFichierZip + Util.CalculChaineDateHeureTraitement();
-                string cheminFichierZipPivoineIn = nombreDeZip + ".zip";
-                string cheminFichierZipPivoineOut = nombreDeZip + "_OUT.zip";
+                string nomZip = cheminDebutFichierZip + Util.CalculChaineDateHeureTraitement();
+                string cheminFichierZipPivoineIn = nomZip + ".zip";
+                string cheminFichierZipPivoineOut = nomZip + "_OUT.zip";
                 //zip des entrées (utilisé pour la version de validation Pivoine 
                 QuateviaZipNetLib zip = new QuateviaZipNetLib();
                 zip.FolderToZip = Folders.BackupInputFolder;

@@ -3,33 +3,30 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections;
-using System.Runtime.CompilerServices;
 
 namespace DistinctNumbers
 {
 	
 	internal class DistinctNumberCounter
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool CountDistinctNumbers()
 		{
-			Hashtable hashtable = null;
-			string text;
-			int value;
-			string key;
+			Hashtable hashtable = new Hashtable();
+			string ligne;
+			int numLigne;
+			string numAnonyme;
 			try
 			{
-				hashtable = new Hashtable();
 				using (StreamReader streamReader = new StreamReader(Quatevia.Pmsi.Pivoine.Metier.Folders.WorkspaceFolder + "ENR_Finess.iph", Encoding.Default))
 				{
-					value = 0;
-					while ((text = streamReader.ReadLine()) != null)
+					numLigne = 0;
+					while ((ligne = streamReader.ReadLine()) != null)
 					{
-						value++;
-						key = text.Substring(37, 17);
-						if (!hashtable.ContainsKey(key))
+						numLigne++;
+						numAnonyme = ligne.Substring(37, 17);
+						if (!hashtable.ContainsKey(numAnonyme))
 						{
-							hashtable.Add(key, value);
+							hashtable.Add(numAnonyme, numLigne);
 						}
 					}
 				}
@@ -38,9 +35,9 @@ namespace DistinctNumbers
 			}
 			catch (Exception ex)
 			{
-				string text2 = "Problème durant la comptabilisation des N° Anonymat distincts !";
-				text2 = text2 + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text2, "Comptage N° Anonymat", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				string message = "Problème durant la comptabilisation des N° Anonymat distincts !";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Comptage N° Anonymat", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
 		}

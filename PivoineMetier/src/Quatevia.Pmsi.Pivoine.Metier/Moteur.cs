@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Quatevia.ePOP3;
 using Quatevia.PIVOINE.COMMON;
 using Quatevia.Pmsi.Pivoine.Metier.Utilite;
-using System.Runtime.CompilerServices;
 
 namespace Quatevia.Pmsi.Pivoine.Metier
 {
@@ -12,7 +11,7 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 	public class Moteur
 	{
 		/// <summary>Fichier HOSP-PMSI généré dans le workspace</summary>
-		public const string DossierHospPmsiUserInInDAME = ".hosppmsigen";
+		public const string FichierHospPmsiGenere = ".hosppmsigen";
 
 		/// <summary>Codes de contrôle calculés (facultatifs)</summary>
 		public const string CodeControleBdRFCalcule = "CodeControleBdRF.txt";
@@ -24,13 +23,13 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 		public const string FichierReCor = "RPS_CORRESPONDANCE.txt";
 		public const string ChaineExtensionFichierReCorIn = ".rpscor.in";
 		public const string CritCorrPmsi = "RPS_CORRECTS.txt";
-		public const string ChaineExtensiowsCritIn = ".crit.in";
+		public const string ChaineExtensionCritIn = ".crit.in";
 		public const string CritRejetPmsi = "RPS_REJETS.txt";
-		public const string ChaineExtensiowsCritRejIn = ".critrej.in";
+		public const string ChaineExtensionCritRejIn = ".critrej.in";
 		public const string FichierAnoId = "RPA_ANONYME.txt";
-		public const string ChaineExtensiowsAnoIdIn = ".rpaa.in";
+		public const string ChaineExtensionAnoIdIn = ".rpaa.in";
 		public const string FichierAnoIdCor = "RPA_CORRESPONDANCE.txt";
-		public const string ChaineExtensiowsAnoIdCorIn = ".rpacor.in";
+		public const string ChaineExtensionAnoIdCorIn = ".rpacor.in";
 
 		/// <summary>Suffixes exclus de la signature datim</summary>
 		public const string ChaineExtensionRs_Aso = ".rsaso";
@@ -142,7 +141,6 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 			set { Moteur.nbNumAnoDistincts = value; }
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool Initialiser(string finess, string annee, string periode)
 		{
 			Moteur.BoolTraitementOk = true;
@@ -155,7 +153,6 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 			return true;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool Lancer()
 		{
 			bool result;
@@ -187,15 +184,14 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 			}
 			catch (Exception ex)
 			{
-				string text = "Problème durant le traitement de Pivoine !";
-				text = text + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				string message = "Problème durant le traitement de Pivoine !";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				result = false;
 			}
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool InitialiserRep()
 		{
 			bool result;
@@ -262,24 +258,23 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 				{
 					Directory.CreateDirectory(Folders.Travail + "session\\in\\");
 				}
-				foreach (string text in Directory.GetFiles(Folders.Demarrage + "Reference\\"))
+				foreach (string fichier in Directory.GetFiles(Folders.Demarrage + "Reference\\"))
 				{
-					FileInfo fileInfo = new FileInfo(text);
+					FileInfo fileInfo = new FileInfo(fichier);
 					File.Copy(fileInfo.FullName, Folders.Ref + fileInfo.Name, true);
 				}
 				result = true;
 			}
 			catch (Exception ex)
 			{
-				string text2 = "Problème durant l'initialisation des répertoires de travail !";
-				text2 = text2 + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text2, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				string message = "Problème durant l'initialisation des répertoires de travail !";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				result = false;
 			}
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool NettoyageRepAvantTraitement()
 		{
 			bool result;
@@ -294,30 +289,29 @@ namespace Quatevia.Pmsi.Pivoine.Metier
 			}
 			catch (Exception ex)
 			{
-				string text = "Problème durant le nettoyage des répertoires de travail !";
-				text = text + Environment.NewLine + Environment.NewLine + ex.Message;
-				MessageBox.Show(text, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				string message = "Problème durant le nettoyage des répertoires de travail !";
+				message = message + Environment.NewLine + Environment.NewLine + ex.Message;
+				MessageBox.Show(message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				result = false;
 			}
 			return result;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool GenererFichierExport(string repExport, string nomFic)
 		{
 			Basket basket = new Basket("");
-			string text = Folders.Export + Moteur.ChaineRacineNomTraitement + ".tra";
+			string fichierTra = Folders.Export + Moteur.ChaineRacineNomTraitement + ".tra";
 			bool result;
 			try
 			{
-				basket.AddFile(text);
+				basket.AddFile(fichierTra);
 				basket.Export(repExport);
 				result = true;
 			}
 			catch (Exception ex)
 			{
-				string text2 = "Erreur de récupération du fichier afin de le copier" + ex.Message;
-				MessageBox.Show(text2, "Erreur dur génération du fichier ePop", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				string message = "Erreur de récupération du fichier afin de le copier" + ex.Message;
+				MessageBox.Show(message, "Erreur dur génération du fichier ePop", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				result = false;
 			}
 			return result;

@@ -95,10 +95,10 @@ namespace Quatevia.Pmsi.Pivoine.Metier.Utilite
         /// </summary>
         public static string CalculChaineDateHeureTraitement()
         {
-            char[] sparator = { '/', ':' };
+            char[] separateurs = { '/', ':' };
             DateTime d = DateTime.Now;
 
-            string[] dd = d.Date.ToString("dd/MM/yyyy").Split(sparator);
+            string[] dd = d.Date.ToString("dd/MM/yyyy").Split(separateurs);
 
             return dd[2].PadLeft(4, '0') + dd[1].PadLeft(2, '0') + dd[0].PadLeft(2, '0')
                                   + d.Hour.ToString().PadLeft(2, '0') + d.Minute.ToString().PadLeft(2, '0') + d.Second.ToString().PadLeft(2, '0');
