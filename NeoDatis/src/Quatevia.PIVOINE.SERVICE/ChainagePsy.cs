@@ -390,7 +390,7 @@ namespace Quatevia.PIVOINE.SERVICE
             try
             {
                 retour = Utils.calcidsej(AnoHospMNum, date);
-                return retour.ToString().PadLeft(6).Substring(0, 6);
+                return retour.PadLeft(6).Substring(0, 6);
             }
             catch (System.Exception e)
             {
@@ -448,7 +448,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 // Recuperation du resultat final dans la base
                 System.Collections.Generic.List<System.Collections.Generic.List<object>> listeResultat = GestionBase.Selection(Requete.SELECT_ANO_FINAL);
 
-                // Initialistion des types erreur au cas ou on en aurait pas et donc en ayant pas de reference
+                // Initialisation des types erreur au cas ou on en aurait pas et donc en ayant pas de reference
                 _anoLog = new AnoDataSet();
                 AnoDataSet.TYPE_ERREURRow newTypeErreurRow1 = _anoLog.TYPE_ERREUR.NewTYPE_ERREURRow();
                 newTypeErreurRow1.NumControl = 1;
@@ -481,7 +481,7 @@ namespace Quatevia.PIVOINE.SERVICE
                 {
                     // Calcul de l'identifiant sejour
                     string chEJSejour = CreationIDSejourParNumMedicalEtDate(ligne[0].ToString().PadLeft(17), System.Convert.ToDateTime(ligne[1]));
-                    // récupration et mise en forme des date de sortie et de sortie
+                    // récupération et mise en forme des dates d'entrée et de sortie
                     System.DateTime dtSEJ = System.Convert.ToDateTime(ligne[1]);
                     System.DateTime dtSHO = System.Convert.ToDateTime(ligne[2]);
                     System.DateTime dtDate = new System.DateTime();
@@ -496,17 +496,17 @@ namespace Quatevia.PIVOINE.SERVICE
                         chDSH = ((dtSHO.Day).ToString().PadLeft(2, '0')) + ((dtSHO.Month).ToString().PadLeft(2, '0')) + ((dtSHO.Year).ToString().PadLeft(4, '0'));
                     }
 
-                    // Ecrtiture de la ligne dans le fichier resultat
+                    // Ecriture de la ligne dans le fichier resultat
                     stWritANOFINAL.WriteLine("{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}{10}{11}", chaineFINESS_EJ.PadRight(9), chaineFINESS_GEO.PadRight(9), System.Configuration.ConfigurationSettings.AppSettings["FINESS_ANO_FINAL.FINESS_EJ"] + ligne[6].ToString(), CalendarToString_MMYYYY(ligne[1].ToString()), ligne[3].ToString().PadLeft(6, '0'), chEJSejour.Substring(5, 1), ligne[0].ToString().PadLeft(17, ' '), chEJSejour.Substring(0, 5).PadLeft(5), ligne[4].ToString().PadLeft(6, '0'), chDDD, chDSH, ligne[5].ToString().PadLeft(78, ' '));
 
                     //compte des erreurs control par contrôle                    
-                    string numseq = ligne[3].ToString().Substring(0, 1);
-                    if (numseq != "0")
+                    string chiffreControle = ligne[3].ToString().Substring(0, 1);
+                    if (chiffreControle != "0")
                     {
                         AnoDataSet.ERREURRow newErreur1Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur1Row.NumSejour = chEJSejour;
                         newErreur1Row.NumSequentiel = ligne[4].ToString();
-                        switch (numseq)
+                        switch (chiffreControle)
                         {
                             case "1":
                                 newErreur1Row.LibCodeRetour = Message.CODE_RETOUR_11;
@@ -524,7 +524,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                 nbErreur1 = nbErreur1 + 1;
                                 break;
                             default:
-                                if (numseq == NativeInterop.NativeHelper.DecryptString(16212))
+                                if (chiffreControle == NativeInterop.NativeHelper.DecryptString(16212))
                                 {
                                     newErreur1Row.LibCodeRetour = Message.CODE_RETOUR_9;
                                     newErreur1Row.NumControl = 1;
@@ -535,13 +535,13 @@ namespace Quatevia.PIVOINE.SERVICE
                         _anoLog.ERREUR.Rows.Add(newErreur1Row);
                     }
 
-                    numseq = ligne[3].ToString().Substring(1, 1);
-                    if (numseq != "0")
+                    chiffreControle = ligne[3].ToString().Substring(1, 1);
+                    if (chiffreControle != "0")
                     {
                         AnoDataSet.ERREURRow newErreur2Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur2Row.NumSejour = chEJSejour;
                         newErreur2Row.NumSequentiel = ligne[4].ToString();
-                        switch (numseq)
+                        switch (chiffreControle)
                         {
                             case "1":
                                 newErreur2Row.LibCodeRetour = Message.CODE_RETOUR_21;
@@ -554,7 +554,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                 nbErreur2 = nbErreur2 + 1;
                                 break;
                             default:
-                                if (numseq == NativeInterop.NativeHelper.DecryptString(16236))
+                                if (chiffreControle == NativeInterop.NativeHelper.DecryptString(16236))
                                 {
                                     newErreur2Row.LibCodeRetour = Message.CODE_RETOUR_9;
                                     newErreur2Row.NumControl = 2;
@@ -565,13 +565,13 @@ namespace Quatevia.PIVOINE.SERVICE
                         _anoLog.ERREUR.Rows.Add(newErreur2Row);
                     }
 
-                    numseq = ligne[3].ToString().Substring(2, 1);
-                    if (numseq != "0")
+                    chiffreControle = ligne[3].ToString().Substring(2, 1);
+                    if (chiffreControle != "0")
                     {
                         AnoDataSet.ERREURRow newErreur3Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur3Row.NumSejour = chEJSejour;
                         newErreur3Row.NumSequentiel = ligne[4].ToString();
-                        switch (numseq)
+                        switch (chiffreControle)
                         {
                             case "1":
                                 newErreur3Row.LibCodeRetour = Message.CODE_RETOUR_31;
@@ -584,7 +584,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                 nbErreur3 = nbErreur3 + 1;
                                 break;
                             default:
-                                if (numseq == NativeInterop.NativeHelper.DecryptString(16260))
+                                if (chiffreControle == NativeInterop.NativeHelper.DecryptString(16260))
                                 {
                                     newErreur3Row.LibCodeRetour = Message.CODE_RETOUR_9;
                                     newErreur3Row.NumControl = 3;
@@ -595,13 +595,13 @@ namespace Quatevia.PIVOINE.SERVICE
                         _anoLog.ERREUR.Rows.Add(newErreur3Row);
                     }
 
-                    numseq = ligne[3].ToString().Substring(3, 1);
-                    if (numseq != "0")
+                    chiffreControle = ligne[3].ToString().Substring(3, 1);
+                    if (chiffreControle != "0")
                     {
                         AnoDataSet.ERREURRow newErreur4Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur4Row.NumSejour = chEJSejour;
                         newErreur4Row.NumSequentiel = ligne[4].ToString();
-                        switch (numseq)
+                        switch (chiffreControle)
                         {
                             case "1":
                                 newErreur4Row.LibCodeRetour = Message.CODE_RETOUR_41;
@@ -609,7 +609,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                 nbErreur4 = nbErreur4 + 1;
                                 break;
                             default:
-                                if (numseq == NativeInterop.NativeHelper.DecryptString(16278))
+                                if (chiffreControle == NativeInterop.NativeHelper.DecryptString(16278))
                                 {
                                     newErreur4Row.LibCodeRetour = Message.CODE_RETOUR_9;
                                     newErreur4Row.NumControl = 4;
@@ -620,13 +620,13 @@ namespace Quatevia.PIVOINE.SERVICE
                         _anoLog.ERREUR.Rows.Add(newErreur4Row);
                     }
 
-                    numseq = ligne[3].ToString().Substring(4, 1);
-                    if (numseq != "0")
+                    chiffreControle = ligne[3].ToString().Substring(4, 1);
+                    if (chiffreControle != "0")
                     {
                         AnoDataSet.ERREURRow newErreur5Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur5Row.NumSejour = chEJSejour;
                         newErreur5Row.NumSequentiel = ligne[4].ToString();
-                        switch (numseq)
+                        switch (chiffreControle)
                         {
                             case "1":
                                 newErreur5Row.LibCodeRetour = Message.CODE_RETOUR_51;
@@ -644,7 +644,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                 nbErreur5 = nbErreur5 + 1;
                                 break;
                             default:
-                                if (numseq == NativeInterop.NativeHelper.DecryptString(16308))
+                                if (chiffreControle == NativeInterop.NativeHelper.DecryptString(16308))
                                 {
                                     newErreur5Row.LibCodeRetour = Message.CODE_RETOUR_9;
                                     newErreur5Row.NumControl = 5;
@@ -655,13 +655,13 @@ namespace Quatevia.PIVOINE.SERVICE
                         _anoLog.ERREUR.Rows.Add(newErreur5Row);
                     }
 
-                    numseq = ligne[3].ToString().Substring(5, 1);
-                    if (numseq != "0")
+                    chiffreControle = ligne[3].ToString().Substring(5, 1);
+                    if (chiffreControle != "0")
                     {
                         AnoDataSet.ERREURRow newErreur6Row = _anoLog.ERREUR.NewERREURRow();
                         newErreur6Row.NumSejour = chEJSejour;
                         newErreur6Row.NumSequentiel = ligne[4].ToString();
-                        switch (numseq)
+                        switch (chiffreControle)
                         {
                             case "1":
                                 newErreur6Row.LibCodeRetour = Message.CODE_RETOUR_61;
@@ -669,7 +669,7 @@ namespace Quatevia.PIVOINE.SERVICE
                                 nbErreur6 = nbErreur6 + 1;
                                 break;
                             default:
-                                if (numseq == NativeInterop.NativeHelper.DecryptString(16326))
+                                if (chiffreControle == NativeInterop.NativeHelper.DecryptString(16326))
                                 {
                                     newErreur6Row.LibCodeRetour = Message.CODE_RETOUR_9;
                                     newErreur6Row.NumControl = 6;
@@ -761,7 +761,7 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.SuprInfoSej"]);
                 }
 
-                // RPS mm NumSej diff DateEnt
+                // RPS même NumSej diff DateEnt
                 System.Collections.Generic.List<System.Collections.Generic.List<object>> lignes = GestionBase.Selection(Requete.SELECT_NOSEJ_SUP_1);
 
                 PivoineManager.RapportChainageSejour(Log.RCS_P3_RPS_MEME_NUMSEJ_DATEDIF);
@@ -864,7 +864,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch (System.Exception e)
             {
-                // On a eu un pb, on remonte l'érreur
+                // On a eu un pb, on remonte l'erreur
                 throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.SsrNational1"]);
             }
         }
@@ -910,7 +910,7 @@ namespace Quatevia.PIVOINE.SERVICE
             }
             catch (System.Exception e)
             {
-                // On a eu un pb, on remonte l'érreur
+                // On a eu un pb, on remonte l'erreur
                 throw new Quatevia.PIVOINE.COMMON.PivoineException((e.Message), e, ConfigurationManager.AppSettings["MESSAGE.AnoHosp"]);
             }
         }
