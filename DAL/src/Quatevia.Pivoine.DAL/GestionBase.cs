@@ -11,9 +11,9 @@ namespace Quatevia.Pivoine.DAL
 {
     public class GestionBase
     {
-        private static string _repbdd = Folders.DatabaseFolder + ConfigurationSettings.AppSettings["NOM_BD"];
-        private static string _strconnexionNew = "Data Source=" + _repbdd + ";Version=3;New=True;Compress=True;";
-        private static string _strconnexion = "Data Source=" + _repbdd + ";Version=3;New=False;Compress=True;";
+        private static string _cheminBase = Folders.DatabaseFolder + ConfigurationSettings.AppSettings["NOM_BD"];
+        private static string _strconnexionNew = "Data Source=" + _cheminBase + ";Version=3;New=True;Compress=True;";
+        private static string _strconnexion = "Data Source=" + _cheminBase + ";Version=3;New=False;Compress=True;";
 
 
         public SQLiteConnection _connexion;
@@ -89,9 +89,9 @@ namespace Quatevia.Pivoine.DAL
         {
             try
             {
-                if (File.Exists(_repbdd))
+                if (File.Exists(_cheminBase))
                 {
-                    File.Delete(_repbdd);
+                    File.Delete(_cheminBase);
                 }
 
                 return true;
@@ -166,14 +166,14 @@ namespace Quatevia.Pivoine.DAL
             bool existe = false;
             try
             {
-                if (File.Exists(_repbdd))
+                if (File.Exists(_cheminBase))
                 {
                     existe = true;
                 }
             }
             catch (Exception excep)
             {
-                PivoineException pe = new PivoineException(excep.Message, excep, "VérificationBaseExist()" + _repbdd);
+                PivoineException pe = new PivoineException(excep.Message, excep, "VérificationBaseExist()" + _cheminBase);
                 throw excep;
             }
 
@@ -406,7 +406,7 @@ namespace Quatevia.Pivoine.DAL
         /// Permet d'inserer des données contenu dans un fichier plat vers une base
         /// </summary>
         /// <param name="Requete"></param>
-        public bool InsertionParFichier(string Requete, StreamReader reader, Int32[] debutdecoup, Int32[] findecoup)
+        public bool InsertionParFichier(string Requete, StreamReader reader, Int32[] debutdecoup, Int32[] longueurdecoup)
         {
             SQLiteTransaction transact = null;
             bool res = false;
@@ -433,7 +433,7 @@ namespace Quatevia.Pivoine.DAL
 
                     for (int donnees = 0; donnees < debutdecoup.Length; donnees++)
                     {
-                        _cmd.Parameters[donnees].Value = Ligne.Substring(debutdecoup[donnees] - 1, findecoup[donnees]).Trim();
+                        _cmd.Parameters[donnees].Value = Ligne.Substring(debutdecoup[donnees] - 1, longueurdecoup[donnees]).Trim();
                     }
 
                     int nbrow = _cmd.ExecuteNonQuery();
