@@ -109,7 +109,7 @@ namespace EpopServeur
                     Console.Error.WriteLine("EpopServeur : " + ex.Message);
                     try
                     {
-                        Repondre(contexte.Response, 500, "Erreur du serveur : " + ex.Message);
+                        Repondre(contexte.Response, HttpStatusCode.InternalServerError, "Erreur du serveur : " + ex.Message);
                     }
                     catch (Exception)
                     {
@@ -124,14 +124,14 @@ namespace EpopServeur
 
             if (requete.HttpMethod != "POST")
             {
-                Repondre(contexte.Response, 405, "Méthode refusée : envoyez le fichier par POST.");
+                Repondre(contexte.Response, HttpStatusCode.MethodNotAllowed, "Méthode refusée : envoyez le fichier par POST.");
                 return;
             }
 
             string nom = NomSansChemin(requete.QueryString["fichier"]);
             if (nom.Length == 0)
             {
-                Repondre(contexte.Response, 400, "Requête refusée : nom de fichier absent.");
+                Repondre(contexte.Response, HttpStatusCode.BadRequest, "Requête refusée : nom de fichier absent.");
                 return;
             }
 
@@ -144,7 +144,7 @@ namespace EpopServeur
                 Console.WriteLine("EpopServeur : reçu " + nom + " (" + contenu.Length + " octets) de « " + identifiant + " »");
             }
 
-            Repondre(contexte.Response, 200, "OK");
+            Repondre(contexte.Response, HttpStatusCode.OK, "OK");
         }
 
         /// <summary>
@@ -172,10 +172,10 @@ namespace EpopServeur
             return seul;
         }
 
-        private static void Repondre(HttpListenerResponse reponse, int code, string texte)
+        private static void Repondre(HttpListenerResponse reponse, HttpStatusCode code, string texte)
         {
             byte[] octets = Encoding.UTF8.GetBytes(texte);
-            reponse.StatusCode = code;
+            reponse.StatusCode = (int)code;
             reponse.ContentType = "text/plain; charset=utf-8";
             reponse.ContentLength64 = octets.Length;
             reponse.OutputStream.Write(octets, 0, octets.Length);
