@@ -242,7 +242,6 @@ namespace Backup
             //réaliser la signature Datim        
             string rep = Folders.WorkspaceFolder + WksArchivPivIn;
             string repFicTemp = Folders.WorkspaceFolder + FichierTempCalculIntegriteDatim;
-            StreamWriter stIntegriteDatim = new StreamWriter(repFicTemp, false, Encoding.Default);
 
             tabFichier.AddRange(rep1);
             tabFichier.AddRange(rep2);
@@ -274,6 +273,7 @@ namespace Backup
             //On doit donc trier le tableau
             string[] tabInit = Directory.GetFiles(rep);
             Array.Sort(tabInit);
+            StreamWriter stIntegriteDatim = new StreamWriter(repFicTemp, false, Encoding.Default);
 
             try
             {

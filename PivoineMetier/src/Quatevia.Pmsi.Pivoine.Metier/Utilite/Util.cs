@@ -98,7 +98,7 @@ namespace Quatevia.Pmsi.Pivoine.Metier.Utilite
             char[] separateurs = { '/', ':' };
             DateTime d = DateTime.Now;
 
-            string[] dd = d.Date.ToString("dd/MM/yyyy").Split(separateurs);
+            string[] dd = d.Date.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).Split(separateurs);
 
             return dd[2].PadLeft(4, '0') + dd[1].PadLeft(2, '0') + dd[0].PadLeft(2, '0')
                                   + d.Hour.ToString().PadLeft(2, '0') + d.Minute.ToString().PadLeft(2, '0') + d.Second.ToString().PadLeft(2, '0');
@@ -205,9 +205,10 @@ namespace Quatevia.Pmsi.Pivoine.Metier.Utilite
         {
             if (System.IO.File.Exists(sNomFic))
             {
-                StreamReader srFic = new StreamReader(sNomFic, Encoding.Default);
-                swFic.WriteLine(srFic.ReadToEnd() );
-                srFic.Close();
+                using (StreamReader srFic = new StreamReader(sNomFic, Encoding.Default))
+                {
+                    swFic.WriteLine(srFic.ReadToEnd() );
+                }
             }
         }
 
@@ -298,12 +299,12 @@ namespace Quatevia.Pmsi.Pivoine.Metier.Utilite
                 fw = new StreamWriter(ficSor, false, Encoding.Default);
                 while ((ligne = fe.ReadLine()) != null) 
                 {
-                    fw.WriteLine(MiseEnNormalisationLigne(ligne.ToUpper(), ligne.Substring(0, 3), sbAux));
+                    fw.WriteLine(MiseEnNormalisationLigne(ligne.ToUpper(), ligne.PadRight(3).Substring(0, 3), sbAux));
                 }
             }
             catch (Exception ex)
             {
-                throw new Exception("Une erreur systeme est survenue lors de la mise en normalisation", ex.InnerException);
+                throw new Exception("Une erreur systeme est survenue lors de la mise en normalisation", ex);
             }
             finally
             {
@@ -335,7 +336,7 @@ namespace Quatevia.Pmsi.Pivoine.Metier.Utilite
             }
             catch (Exception ex)
             {
-                throw new Exception("Une erreur systeme est survenue lors de la mise en normalisation", ex.InnerException);
+                throw new Exception("Une erreur systeme est survenue lors de la mise en normalisation", ex);
             }
             finally
             {
@@ -367,7 +368,7 @@ namespace Quatevia.Pmsi.Pivoine.Metier.Utilite
             }
             catch (Exception ex)
             {
-                throw new Exception("Une erreur systeme est survenue lors de la mise en normalisation", ex.InnerException);
+                throw new Exception("Une erreur systeme est survenue lors de la mise en normalisation", ex);
             }
             finally
             {
