@@ -47,6 +47,7 @@ namespace Quatevia.Pivoine.DAL
             catch (Exception excep)
             {
                 PivoineException pe = new PivoineException(excep.Message, excep, "ConnectionBase()" + _strconnexion);
+                throw excep;
             }
         }
 
@@ -78,6 +79,7 @@ namespace Quatevia.Pivoine.DAL
             catch (Exception excep)
             {
                 PivoineException pe = new PivoineException(excep.Message, excep, "CreationBase()" + _strconnexionNew);
+                throw excep;
             }
         }
 
