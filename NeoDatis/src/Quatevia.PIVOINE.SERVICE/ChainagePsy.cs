@@ -197,22 +197,21 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableAnoHosp"]);
                 }
 
-                System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + ConfigurationManager.AppSettings["TRACES.AnoHosp_FichierTravail"]);
-
-                // Liste des formats des champs
-                System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format> listeFormat = new System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format>();
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("TYPEMSG", 4, System.Data.DbType.String, false));
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("EXE_SOC_ID", 17, System.Data.DbType.String, true));
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("RSA_NUM", 20, System.Data.DbType.String, true));
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("PAS_NDA", 78, System.Data.DbType.String, false));
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("PAS_NUMDOS", 3, System.Data.DbType.String, true));
-
-                if (!GestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, stReadTravail, listeFormat))
+                using (System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + ConfigurationManager.AppSettings["TRACES.AnoHosp_FichierTravail"]))
                 {
-                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionAnoHospOK"]);
-                }
+                    // Liste des formats des champs
+                    System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format> listeFormat = new System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format>();
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("TYPEMSG", 4, System.Data.DbType.String, false));
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("EXE_SOC_ID", 17, System.Data.DbType.String, true));
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("RSA_NUM", 20, System.Data.DbType.String, true));
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("PAS_NDA", 78, System.Data.DbType.String, false));
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("PAS_NUMDOS", 3, System.Data.DbType.String, true));
 
-                stReadTravail.Close();
+                    if (!GestionBase.InsertionParFichierParFormat(Requete.INSERTION_ANO_HOSP, stReadTravail, listeFormat))
+                    {
+                        throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionAnoHospOK"]);
+                    }
+                }
 
                 // On supprime les lignes sup
                 if (!GestionBase.Delete(Requete.DELETE_ANO_HOSP))
@@ -331,19 +330,18 @@ namespace Quatevia.PIVOINE.SERVICE
                     throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.CreationTableHospPmsi"]);
                 }
 
-                System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + ConfigurationManager.AppSettings["TRACES.HospPMSI_FichierTravail"]);
-
-                // Liste des formats des champs
-                System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format> listeFormat = new System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format>();
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("IDENTIFIANT", 20, System.Data.DbType.String, true));
-                listeFormat.Add(new Quatevia.Pivoine.DAL.Format("ADMINISTRATIF", 20, System.Data.DbType.String, true));
-
-                if (!GestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, stReadTravail, listeFormat))
+                using (System.IO.StreamReader stReadTravail = new System.IO.StreamReader(tempPath + ConfigurationManager.AppSettings["TRACES.HospPMSI_FichierTravail"]))
                 {
-                    throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionHospPmsiOK"]);
-                }
+                    // Liste des formats des champs
+                    System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format> listeFormat = new System.Collections.Generic.List<Quatevia.Pivoine.DAL.Format>();
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("IDENTIFIANT", 20, System.Data.DbType.String, true));
+                    listeFormat.Add(new Quatevia.Pivoine.DAL.Format("ADMINISTRATIF", 20, System.Data.DbType.String, true));
 
-                stReadTravail.Close();
+                    if (!GestionBase.InsertionParFichierParFormat(Requete.INSERT_HOSP_PMSI, stReadTravail, listeFormat))
+                    {
+                        throw new System.Exception(ConfigurationManager.AppSettings["MESSAGE.InsertionHospPmsiOK"]);
+                    }
+                }
 
                 if (!GestionBase.Update(Requete.UPDATE_HOSP_PMSI_TRIMIDADMIN))
                 {
