@@ -250,7 +250,11 @@ namespace Quatevia.PIVOINE
 
                 Moteur.NettoyageRepAvantTraitement();
 
-                if(!miseajourInformationTraitement()) return;
+                if(!miseajourInformationTraitement())
+                {
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
                 
                 #region Chargement des noms de fichiers
 
