@@ -83,7 +83,7 @@ namespace Quatevia.ePOP3.Interface.Client
             {
                 document.Load(chemin);
             }
-            catch (XmlException)
+            catch (Exception ex) when (ex is XmlException || ex is IOException || ex is UnauthorizedAccessException)
             {
                 return;
             }
